@@ -1,0 +1,40 @@
+using Microsoft.Xna.Framework;
+using HuntForTheOneRing.Data;
+using HuntForTheOneRing.Commands;
+using HuntForTheOneRing.Interfaces;
+using HuntForTheOneRing.HeadsUpDisplay.HudComponents;
+using HuntForTheOneRing.Factories;
+
+namespace HuntForTheOneRing.GameObjects.Items
+{
+    class Ring : GenericItem
+    {
+        public Ring(ISprite sprite, Point position, Point hitboxSize) : base(sprite, position, hitboxSize, new Physics.ConstantXVelocityPhysicsManager(1f))
+        {
+            PhysicsManager.SetYVelocityBounds(6f);
+        }
+
+        public override void Pickup()
+        {
+            (new IncreasePlayerScore(1000, Game1.Instance.Players[0])).Execute();
+
+            IHudComponent warning = new EyeWarning(ForegroundArtFactory.Instance.CreateEyeTexture(), (0.5f * Game1.Instance.Level.Camera.ViewportSize).ToPoint());
+            Game1.Instance.Level.Hud.AddComponent(warning);
+            TimeHelper.Instance.DoActionAfterTime(() =>
+            {
+                Game1.Instance.Level.Hud.RemoveComponent(warning);
+            }, 1f);
+
+            base.Pickup();
+        }
+
+        public override void BounceUp()
+        {
+            Bounced = true;
+            PhysicsManager.ApplyForce(new Vector2(0, -30f));
+        }
+
+        public override void ChangeDirection() => base.ChangeDirection();
+        public override void Update(GameTime gameTime) => base.Update(gameTime);
+    }
+}

@@ -1,0 +1,6 @@
+using Microsoft.Xna.Framework.Input;
+
+namespace HuntForTheOneRing.Controllers
+{
+    delegate ButtonState CheckButtonState(GamePadState gamePad);
+}

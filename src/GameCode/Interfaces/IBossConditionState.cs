@@ -1,0 +1,9 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IBossConditionState : IUpdatable
+    {
+        bool IsNormal();
+        void GetHurt();
+        void SpecialPower();
+    }
+}

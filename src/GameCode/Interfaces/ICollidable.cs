@@ -1,0 +1,11 @@
+using Microsoft.Xna.Framework;
+
+namespace HuntForTheOneRing.Interfaces
+{
+    interface ICollidable
+    {
+
+        Rectangle Hitbox { get; }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    interface ICommand
+    {
+        void Execute();
+    }
+}

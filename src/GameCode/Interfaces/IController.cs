@@ -1,0 +1,10 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IController: IUpdatable
+    {
+        void RegisterAllCommands();
+        void UnregisterAllCommands();
+        void UpdateWithoutActivating();
+    }
+
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IDarknessManager : IDrawable
+    {
+        Boolean Enabled { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IDataDrivenFactory
+    {
+        String FactoryID { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IEnemyConditionState : IUpdatable
+    {
+        void GetStomped();
+        void GetFlipped();
+        void TurnAlive();
+        void BeSpun();
+    }
+}

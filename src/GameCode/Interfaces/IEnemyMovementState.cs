@@ -1,0 +1,11 @@
+using System;
+
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IEnemyMovementState : IUpdatable
+    {
+        void TurnAround();
+        Boolean IsMovingRight();
+        Boolean IsMovingLeft();
+    }
+}

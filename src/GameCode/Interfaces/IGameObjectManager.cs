@@ -1,0 +1,9 @@
+using System;
+
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IGameObjectManager: IUpdatable, IObserver<Object>
+    {
+        void DrawAll(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch);
+    }
+}

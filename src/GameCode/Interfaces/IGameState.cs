@@ -1,0 +1,7 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IGameState: IUpdatable, IDrawable
+    {
+        IController[] Controllers { get; set; }
+    }
+}

@@ -1,0 +1,52 @@
+namespace HuntForTheOneRing.Commands
+{
+    using Interfaces;
+    using Microsoft.Xna.Framework;
+
+    /// <summary>
+    /// A command to handle collisions between an enemy and a block from right.
+    /// </summary>
+    internal class EnemyCollideBlockRight : ICommand
+    {
+        /// <summary>
+        /// Enemy.
+        /// </summary>
+        private IEnemy enemy;
+
+        /// <summary>
+        /// Block.
+        /// </summary>
+        private readonly IBlock block;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EnemyCollideBlockRight"/> class.
+        /// </summary>
+        /// <param name="enemy">Enemy.</param>
+        /// <param name="block">Block.</param>
+        public EnemyCollideBlockRight(IEnemy enemy, IBlock block)
+        {
+            this.enemy = enemy;
+            this.block = block;
+        }
+
+        /// <summary>
+        /// Executes a command.
+        /// </summary>
+        public void Execute()
+        {
+            if (block.Hitbox.Y > enemy.Hitbox.Y)
+            {
+                var intersected = Rectangle.Intersect(block.Hitbox, enemy.Hitbox);
+                if (intersected.Size.Y <= 2)
+                {
+                    return;
+                }
+            }
+
+            int blockLeftPositionX = block.Hitbox.Left - enemy.Hitbox.Width;
+
+            enemy.ChangeDirection();
+            enemy.ForcePosition(new Vector2(blockLeftPositionX, enemy.Hitbox.Y));
+        }
+    }
+}

@@ -1,0 +1,41 @@
+namespace HuntForTheOneRing.Commands
+{
+    using Interfaces;
+    using Microsoft.Xna.Framework;
+
+    /// <summary>
+    /// A command to handle collisions between Gollum and a block from right.
+    /// </summary>
+    internal class GollumCollideBlockRight : ICommand
+    {
+        /// <summary>
+        /// Gollum.
+        /// </summary>
+        private IGollum gollum;
+
+        /// <summary>
+        /// Block.
+        /// </summary>
+        private IBlock block;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GollumCollideBlockRight"/> class.
+        /// </summary>
+        /// <param name="gollum">Gollum.</param>
+        /// <param name="block">Block.</param>
+        public GollumCollideBlockRight(IGollum gollum, IBlock block)
+        {
+            this.gollum = gollum;
+            this.block = block;
+        }
+
+        /// <summary>
+        /// Executes a command.
+        /// </summary>
+        public void Execute()
+        {
+            int blockLeftPositionX = block.Hitbox.Left - gollum.Hitbox.Width;
+            gollum.ForceXPosition(blockLeftPositionX);
+        }
+    }
+}

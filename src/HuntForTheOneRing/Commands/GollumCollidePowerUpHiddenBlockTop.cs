@@ -1,0 +1,39 @@
+namespace HuntForTheOneRing.Commands
+{
+    using Interfaces;
+    using Microsoft.Xna.Framework;
+    using Factories;
+    using Audio;
+
+    internal class GollumCollidePowerUpHiddenBlockTop : ICommand
+    {
+        private IGollum gollum;
+
+        private IBlock block;
+
+        public GollumCollidePowerUpHiddenBlockTop(IGollum gollum, IBlock block)
+        {
+            this.gollum = gollum;
+            this.block = block;
+        }
+
+        public void Execute()
+        {
+            if (gollum.GetVelocity() < 0)
+            {
+                var blockTopPositionY = block.Hitbox.Bottom;
+                gollum.ForcePosition(new Vector2(gollum.Hitbox.X, blockTopPositionY));
+                gollum.ForceYPosition(blockTopPositionY);
+                gollum.SetYVelocityZero();
+                gollum.BoundTop(blockTopPositionY);
+                gollum.Halt();
+
+                Vector2 powerUpPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - 24);
+                var item = ItemFactory.Instance.CreateRation(powerUpPosition.ToPoint());
+                Game1.Instance.Level.GameObjectManager.Register(item);
+
+                block.Activate();
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using HuntForTheOneRing.Audio;
+using HuntForTheOneRing.Commands;
+using HuntForTheOneRing.GameStates;
+using Microsoft.Xna.Framework;
+
+namespace HuntForTheOneRing.GameObjects.Bosses.BossConditionState
+{
+    class GoblinKingAlive : AliveBoss
+    {
+        public GoblinKingAlive(Boss boss) : base(boss)
+        {
+        }
+
+        public override void SpecialPower()
+        {
+            AudioManager.Instance.PlayBark("bowserfire");
+            Boss.BossConditionState = new GoblinKingSpecial(Boss);
+        }
+
+        public override void GetHurt()
+        {
+            new IncreasePlayerScore(2000, Game1.Instance.Players[PlayerIndex.One], false).Execute();
+            Boss.BossConditionState = new GoblinKingHurt(Boss);
+            Game1.Instance.gameState = new BossEndSequence();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using HuntForTheOneRing.Interfaces;
+using HuntForTheOneRing.Physics;
+using Microsoft.Xna.Framework;
+
+namespace HuntForTheOneRing.GameObjects.Items
+{
+    // item type for when gollum gets the fish
+    internal class AnimatedFish : GenericItem
+    {
+        // amount of y-velocity the fish will get when Gollum throws it upward
+        private readonly Vector2 THROWN_FORCE = new Vector2(0, -30);
+        public AnimatedFish(ISprite sprite, Point position, Point hitboxSize) //Sprite is the animated sprite for the fish
+            : base(sprite, position, hitboxSize, new ConstantXVelocityPhysicsManager(0))
+        {
+            Game1.Instance.Level.GameObjectManager.UnregisterAfterTime(this, 0.4); //fish will destroy itself in 0.4 game seconds
+            Game1.Instance.Level.LightSourceManager.UnregisterAfterTime(light, 0.4); //and the same goes for its light halo
+            PhysicsManager.SetYVelocityBounds(3);
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            PhysicsManager.ApplyForce(THROWN_FORCE);
+            base.Update(gameTime);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IHudButton : IHudComponent
+    {
+        void Press();
+    }
+}

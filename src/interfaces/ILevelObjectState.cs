@@ -1,0 +1,9 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    interface ILevelObjectState : IUpdatable
+    {
+        void Active();
+
+        void Idle();
+    }
+}

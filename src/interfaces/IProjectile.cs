@@ -1,0 +1,8 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IProjectile : IGameObject, IUpdatable, IDrawable, IRigidBody, ICollidable
+    {
+        void Disappear();
+        void Bounce();
+    }
+}

@@ -1,0 +1,8 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    // ReSharper disable once InconsistentNaming
+    interface ISpawnerState : IUpdatable
+    {
+        void AbortSpawning();
+    }
+}

@@ -1,0 +1,7 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    interface ITripwire : ICollidable, IStationary
+    {
+        bool Trip(ICollidable instigator);
+    }
+}

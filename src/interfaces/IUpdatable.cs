@@ -1,0 +1,9 @@
+using Microsoft.Xna.Framework;
+
+namespace HuntForTheOneRing.Interfaces
+{
+    internal interface IUpdatable
+    {
+        void Update(GameTime gameTime);
+    }
+}

@@ -1,0 +1,6 @@
+using Microsoft.Xna.Framework;
+
+namespace HuntForTheOneRing.ParticleSystem
+{
+    internal delegate Vector2 PositionGetter();
+}

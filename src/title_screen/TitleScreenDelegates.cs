@@ -1,0 +1,4 @@
+namespace HuntForTheOneRing.TitleScreen
+{
+    internal delegate Interfaces.ITextureManager TextureManagerGetter();
+}

@@ -1,0 +1,6 @@
+using HuntForTheOneRing.Interfaces;
+
+namespace HuntForTheOneRing.Tripwires
+{
+    internal delegate bool TripConditions(ICollidable instigator);
+}
