@@ -28,7 +28,7 @@ namespace HuntForTheOneRing.Commands
         /// </summary>
         public void Execute()
         {
-            if (enemy.EnemyConditionState is EnemyConditionState.AliveState)
+            if (enemy.EnemyConditionState is GameObjects.Enemies.EnemyConditionState.AliveState)
             {
                 AudioManager.Instance.PlayBark("stomp");
 

@@ -13,7 +13,7 @@ namespace HuntForTheOneRing.HeadsUpDisplay.HudComponents
         private readonly int pointAmount;
         private Point position;
 
-        public HudPointAward(SpriteFont font, Point position, IObserver<object> observer, int pointAmount)
+        public HudPointAward(SpriteFont font, Point position, Interfaces.IObserver<object> observer, int pointAmount)
         {
             //1 second delay before removing "pointAmount" string
             observer.UnregisterAfterTime(this, 1);

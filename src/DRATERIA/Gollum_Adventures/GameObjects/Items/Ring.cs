@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using HuntForTheOneRing.Data;
 using HuntForTheOneRing.Commands;
 using HuntForTheOneRing.Interfaces;
 using HuntForTheOneRing.HeadsUpDisplay.HudComponents;

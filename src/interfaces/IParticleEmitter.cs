@@ -1,0 +1,6 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    internal interface IParticleEmitter : IUpdatable, IDrawable
+    {
+    }
+}

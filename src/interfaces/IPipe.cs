@@ -1,0 +1,6 @@
+namespace HuntForTheOneRing.Interfaces
+{
+    interface IPipe
+    {
+    }
+}
