@@ -24,7 +24,8 @@ namespace HuntForTheOneRing.Controllers
                 { GamePadButtons.DPadLeft, state => state.DPad.Left },
                 { GamePadButtons.DPadRight, state => state.DPad.Right },
                 { GamePadButtons.A, state => state.Buttons.A },
-                { GamePadButtons.B, state => state.Buttons.B }
+                { GamePadButtons.B, state => state.Buttons.B },
+                { GamePadButtons.Start, state => state.Buttons.Start }
             };
 
         protected enum GamePadButtons

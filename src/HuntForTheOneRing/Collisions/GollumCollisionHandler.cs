@@ -1323,9 +1323,9 @@ namespace HuntForTheOneRing.Collisions
         {
             var state = (receiver as IGollum)?.ConditionState;
 
-            if (instigator is IEnemy)
+            if (instigator is IEnemy || instigator is IBoss)
             {
-                var conditionState = (instigator as IEnemy)?.EnemyConditionState;
+                var conditionState = (object)(instigator as IEnemy)?.EnemyConditionState ?? (instigator as IBoss)?.BossConditionState;
                 Receiver = receiver.GetType();
                 Instigator = conditionState.GetType();
 

@@ -25,14 +25,14 @@ namespace HuntForTheOneRing.Controllers
             buttonPressMappings.Add(GamePadButtons.Start, new PauseCommand());
             buttonPressMappings.Add(GamePadButtons.A, new GollumUpCommand());
             buttonPressMappings.Add(GamePadButtons.B, new GollumSprintAndShootCommand());
-            buttonPressMappings.Add(GamePadButtons.DPadDown, new GollumHaltCommand());
-            buttonPressMappings.Add(GamePadButtons.DPadLeft, new GollumHaltCommand());
-            buttonPressMappings.Add(GamePadButtons.DPadRight, new GollumHaltCommand());
+            buttonReleaseMappings.Add(GamePadButtons.DPadDown, new GollumHaltCommand());
+            buttonReleaseMappings.Add(GamePadButtons.DPadLeft, new GollumHaltCommand());
+            buttonReleaseMappings.Add(GamePadButtons.DPadRight, new GollumHaltCommand());
 
             buttonReleaseMappings.Add(GamePadButtons.B, new GollumHaltCommand());
-            buttonReleaseMappings.Add(GamePadButtons.DPadDown, new GollumDownCommand());
-            buttonReleaseMappings.Add(GamePadButtons.DPadRight, new GollumRightCommand());
-            buttonReleaseMappings.Add(GamePadButtons.DPadLeft, new GollumLeftCommand());
+            buttonPressMappings.Add(GamePadButtons.DPadDown, new GollumDownCommand());
+            buttonPressMappings.Add(GamePadButtons.DPadRight, new GollumRightCommand());
+            buttonPressMappings.Add(GamePadButtons.DPadLeft, new GollumLeftCommand());
         }
     }
 }

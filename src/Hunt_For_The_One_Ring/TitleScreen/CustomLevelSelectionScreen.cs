@@ -40,7 +40,7 @@ namespace HuntForTheOneRing.TitleScreen
         {
             currentlySelectedLevels = 0;
             levelSelectionOffset = 0;
-            levels = Directory.GetFiles(@"Content\CustomLevels\", "*.xml");
+            levels = Directory.GetFiles(Path.Combine("Content", "CustomLevels"), "*.xml");
             buttonCount = MathHelper.Clamp(levels.Length, 0, TitleScreenHelper.CustomLevel.PREFERRED_BUTTON_COUNT);
 
             controller.AddKeyBinding(new ReturnToTitleScreenCommand(), new NullCommand(), true, Keys.Escape, Keys.Back);

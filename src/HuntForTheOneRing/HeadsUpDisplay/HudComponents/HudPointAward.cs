@@ -7,7 +7,7 @@ using Microsoft.Xna.Framework.Graphics;
 namespace HuntForTheOneRing.HeadsUpDisplay.HudComponents
 {
     //HuD Component that contains the data to display the points awarded to Gollum for collecting a fish or character dying 
-    internal class HudPointAward : IHudComponent
+    internal class HudPointAward : IHudComponent, Interfaces.IDrawable
     {
         private readonly SpriteFont font;
         private readonly int pointAmount;

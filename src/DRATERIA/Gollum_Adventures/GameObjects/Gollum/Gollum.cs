@@ -158,6 +158,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum
                 if (invincibilityTimer < 0)
                 {
                     IsDowngrading = false;
+                    invincibilityTimer = 5;
                 }
             }
             if (IsGrounded)

@@ -31,7 +31,7 @@ namespace HuntForTheOneRing.Levels.LevelLoading
 
 			levelFile = new XmlDocument();
 			levelFile.XmlResolver = null;
-			levelFile.Load(levelFilePath);
+			levelFile.Load(levelFilePath.Replace('\\', '/'));
 		}
 
 		public Point[] GetPlayerStartPositions()

@@ -1,0 +1,57 @@
+namespace HuntForTheOneRing.Commands
+{
+    using Audio;
+    using Factories;
+    using Interfaces;
+    using Microsoft.Xna.Framework;
+
+    /// <summary>
+    /// A command to handle collisions between Gollum and a ring block from bottom: the block gives the Ring.
+    /// </summary>
+    internal class GollumCollideRingBlockTop : ICommand
+    {
+        /// <summary>
+        /// Gollum.
+        /// </summary>
+        private IGollum gollum;
+
+        /// <summary>
+        /// Block.
+        /// </summary>
+        private IBlock block;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GollumCollideRingBlockTop"/> class.
+        /// </summary>
+        /// <param name="gollum">Gollum.</param>
+        /// <param name="block">Block.</param>
+        public GollumCollideRingBlockTop(IGollum gollum, IBlock block)
+        {
+            this.gollum = gollum;
+            this.block = block;
+        }
+
+        /// <summary>
+        /// Executes a command.
+        /// </summary>
+        public void Execute()
+        {
+            if (gollum.GetVelocity() < 0)
+            {
+                AudioManager.Instance.PlayBark("bump");
+                var blockTopPositionY = block.Hitbox.Bottom;
+                gollum.ForcePosition(new Vector2(gollum.Hitbox.X, blockTopPositionY));
+                gollum.ForceYPosition(blockTopPositionY);
+                gollum.SetYVelocityZero();
+                gollum.BoundTop(blockTopPositionY);
+                gollum.Halt();
+
+                Vector2 ringPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - 18);
+                var ring = ItemFactory.Instance.CreateRing(ringPosition.ToPoint());
+                Game1.Instance.Level.GameObjectManager.Register(ring);
+
+                block.Activate();
+            }
+        }
+    }
+}

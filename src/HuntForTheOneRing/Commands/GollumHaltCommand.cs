@@ -1,0 +1,19 @@
+namespace HuntForTheOneRing.Commands
+{
+    using Interfaces;
+    using Microsoft.Xna.Framework;
+
+    /// <summary>
+    /// A command to make player one's Gollum halt.
+    /// </summary>
+    internal class GollumHaltCommand : ICommand
+    {
+        /// <summary>
+        /// Executes a command.
+        /// </summary>
+        public void Execute()
+        {
+            Game1.Instance.Players[PlayerIndex.One].Gollum.Halt();
+        }
+    }
+}
