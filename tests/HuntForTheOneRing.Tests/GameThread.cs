@@ -68,6 +68,12 @@ namespace HuntForTheOneRing.Tests
             return result;
         }
 
+        /// <summary>Starts a level as the title screen's buttons do (e.g. "world-1-1.xml" from Content\Levels\).</summary>
+        public static void PlayLevel(string fileName)
+        {
+            new Commands.LevelCommands.PlayLevelCommand(@"Content\Levels\" + fileName, Game1.Instance.Content).Execute();
+        }
+
         /// <summary>Runs the given number of frames of the real game.</summary>
         public static void Frames(int count)
         {
