@@ -68,9 +68,10 @@ namespace HuntForTheOneRing.Tests
             return result;
         }
 
-        /// <summary>Starts a level as the title screen's buttons do (e.g. "world-1-1.xml" from Content\Levels\).</summary>
+        /// <summary>Returns to the title screen and starts a level as its buttons do (e.g. "world-1-1.xml" from Content\Levels\).</summary>
         public static void PlayLevel(string fileName)
         {
+            Game1.Instance.DisplayTitleScreen();
             new Commands.LevelCommands.PlayLevelCommand(@"Content\Levels\" + fileName, Game1.Instance.Content).Execute();
         }
 
