@@ -80,6 +80,8 @@ namespace HuntForTheOneRing.Tests
         {
             for (int i = 0; i < count; i++)
             {
+                // The fixed time step catches up on the wall time of slow frames with extra updates: one update per frame
+                Game1.Instance.ResetElapsedTime();
                 Game1.Instance.RunOneFrame();
             }
         }
