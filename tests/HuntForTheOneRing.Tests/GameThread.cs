@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,13 +32,19 @@ namespace HuntForTheOneRing.Tests
             });
             thread.IsBackground = true;
             thread.Start();
+            Interfaces.IGameState first = null;
             Run(() =>
             {
                 // The game opens its level files relative to the working directory, which is its output folder.
                 Directory.SetCurrentDirectory(AppContext.BaseDirectory);
                 Game1.Instance.RunOneFrame();
+                first = Game1.Instance.gameState;
             });
+            FirstState = first;
         }
+
+        /// <summary>The game state that the game's first frame left.</summary>
+        public static Interfaces.IGameState FirstState { get; private set; }
 
         public static void Run(Action action)
         {
@@ -75,7 +82,29 @@ namespace HuntForTheOneRing.Tests
             new Commands.LevelCommands.PlayLevelCommand(@"Content\Levels\" + fileName, Game1.Instance.Content).Execute();
         }
 
-        /// <summary>Runs the given number of frames of the real game.</summary>
+        /// <summary>Draws the current game state as a frame does, into an image the size of the back buffer; indexed [x, y].</summary>
+        public static Color[,] DrawScreen()
+        {
+            GraphicsDevice device = Game1.Instance.GraphicsDevice;
+            PresentationParameters parameters = device.PresentationParameters;
+            using (var target = new RenderTarget2D(device, parameters.BackBufferWidth, parameters.BackBufferHeight))
+            using (var spriteBatch = new SpriteBatch(device))
+            {
+                device.SetRenderTarget(target);
+                Game1.Instance.gameState.Draw(spriteBatch);
+                device.SetRenderTarget(null);
+                var pixels = new Color[target.Width * target.Height];
+                target.GetData(pixels);
+                var screen = new Color[target.Width, target.Height];
+                for (int i = 0; i < pixels.Length; i++)
+                {
+                    screen[i % target.Width, i / target.Width] = pixels[i];
+                }
+                return screen;
+            }
+        }
+
+        /// <summary>Runs the given number of frames of the real game, one update each.</summary>
         public static void Frames(int count)
         {
             for (int i = 0; i < count; i++)

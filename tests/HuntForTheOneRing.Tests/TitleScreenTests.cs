@@ -7,11 +7,7 @@ namespace HuntForTheOneRing.Tests
         [Fact]
         public void FirstFrameShowsTheTitleScreen()
         {
-            GameThread.Run(() =>
-            {
-                GameThread.Frames(1);
-                Assert.IsType<TitleScreen.TitleScreen>(Game1.Instance.gameState);
-            });
+            Assert.IsType<TitleScreen.TitleScreen>(GameThread.FirstState);
         }
     }
 }
