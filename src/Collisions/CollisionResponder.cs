@@ -88,6 +88,13 @@ namespace HuntForTheOneRing.Collisions
                 return;
             }
 
+            if (receiver is IBlock && (instigator is IItem || instigator is IProjectile))
+            {
+                this.mainHandler.Collide(instigator, receiver,
+                    !direction);
+                return;
+            }
+
             this.mainHandler.Collide(receiver, instigator, direction);
         }
     }

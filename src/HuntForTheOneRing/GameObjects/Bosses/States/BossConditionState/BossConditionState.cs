@@ -31,7 +31,10 @@ namespace HuntForTheOneRing.GameObjects.Bosses.BossConditionState
 
         public virtual void GetHurt()
         {
-            Boss.BossConditionState = new HurtBoss(Boss);
+            if (IsNormal())
+            {
+                Boss.BossConditionState = new HurtBoss(Boss);
+            }
         }
 
         public virtual void SpecialPower()

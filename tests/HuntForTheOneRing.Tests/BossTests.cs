@@ -1,0 +1,109 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using HuntForTheOneRing.Commands;
+using HuntForTheOneRing.Factories;
+using HuntForTheOneRing.GameObjects.Bosses;
+using HuntForTheOneRing.GameObjects.Bosses.BossConditionState;
+using HuntForTheOneRing.GameObjects.Enemies;
+using HuntForTheOneRing.GameObjects.Enemies.EnemyConditionState;
+using HuntForTheOneRing.GameStates;
+using HuntForTheOneRing.Interfaces;
+using HuntForTheOneRing.Levels.Level_Files;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace HuntForTheOneRing.Tests
+{
+    /// <summary>The goblin king's level (Content/CustomLevels/boss-level.xml): the king at x 512, Gollum at 352, walls at x 290.</summary>
+    public class BossTests
+    {
+        private static IPlayer Player => Game1.Instance.Players[PlayerIndex.One];
+
+        /// <summary>Loads the boss level as the custom level screen's SelectLevel does.</summary>
+        private static IBoss LoadBossLevel()
+        {
+            Game1.Instance.DisplayTitleScreen();
+            Game1.Instance.Level = new FileLoadedLevel(Path.Combine("Content", "CustomLevels", "boss-level.xml"));
+            Game1.Instance.Level.LoadContent(Game1.Instance.Content);
+            Game1.Instance.Level.BuildLevel();
+            Game1.Instance.gameState = new ActiveWorld();
+            return Game1.Instance.Level.Boss;
+        }
+
+        private static IEnumerable<object> Registered() =>
+            ((IEnumerable)typeof(Level.GameObjectManager).GetField("updateList", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(Game1.Instance.Level.GameObjectManager)).Cast<object>();
+
+        /// <summary>A goblin of the king's ghoul mound, between the mound and the king, stomped and kicked at him by Gollum.</summary>
+        private static IEnemy KickGoblinAtTheKing()
+        {
+            IEnemy goblin = EnemyFactory.CreateSmartGoblin(new Point(470, 192));
+            Game1.Instance.Level.GameObjectManager.Register(goblin);
+            new GollumStompEnemy(goblin).Execute();
+            new GollumCollideSpinningRight(Player.Gollum, goblin).Execute();
+            Assert.IsType<SpinningGoblin>(goblin.EnemyConditionState);
+            return goblin;
+        }
+
+        private static bool PlayUntil(int maxFrames, Func<bool> done)
+        {
+            for (int i = 0; i < maxFrames && !done(); i++)
+            {
+                GameThread.Frames(1);
+            }
+            return done();
+        }
+
+        [Fact]
+        public void TheKingStandsBehindHisWallsAndAKickedGoblinStartsHisEndSequence()
+        {
+            GameThread.Run(() =>
+            {
+                IBoss king = LoadBossLevel();
+                Assert.IsType<GoblinKing>(king);
+                Assert.IsType<GoblinKingAlive>(king.BossConditionState);
+
+                // his six walls fall into a column on the floor at x 290, closing the arena
+                GameThread.Frames(30);
+                var walls = Registered().OfType<Wall>().ToList();
+                Assert.Equal(6, walls.Count);
+                Assert.All(walls, wall => Assert.Equal(290, wall.Hitbox.X));
+                Assert.Equal(new[] { 112, 128, 144, 160, 176, 192 }, walls.Select(wall => wall.Hitbox.Y).OrderBy(y => y));
+
+                IEnemy goblin = KickGoblinAtTheKing();
+                int score = Player.Score;
+                Assert.True(PlayUntil(30, () => Game1.Instance.gameState is BossEndSequence));
+                Assert.IsType<GoblinKingHurt>(king.BossConditionState);
+                Assert.IsType<FlippedState>(goblin.EnemyConditionState);
+                Assert.Equal(score + BossUtility.BossScore.GOBLINKING_SCORE, Player.Score);
+            });
+        }
+
+        [Fact]
+        public void HisSpecialPowerSparesHimAKickedGoblinAndEndsAfterItsTime()
+        {
+            GameThread.Run(() =>
+            {
+                IBoss king = LoadBossLevel();
+                GameThread.Frames(1);
+                double timeLeft = Game1.Instance.Level.TimeLeft;
+                king.SpecialMove();
+                Assert.IsType<GoblinKingSpecial>(king.BossConditionState);
+
+                // hurt only when alive: the goblin is knocked out, the king is not
+                IEnemy goblin = KickGoblinAtTheKing();
+                Assert.True(PlayUntil(30, () => goblin.EnemyConditionState is FlippedState));
+                Assert.IsType<GoblinKingSpecial>(king.BossConditionState);
+                Assert.IsType<ActiveWorld>(Game1.Instance.gameState);
+
+                // four seconds of game time after he used it, he is alive again
+                Assert.True(PlayUntil(150, () => king.BossConditionState is GoblinKingAlive));
+                Assert.InRange(timeLeft - Game1.Instance.Level.TimeLeft, BossUtility.BossTimer.SPECIAL_DURATION - 0.01, BossUtility.BossTimer.SPECIAL_DURATION + 0.6);
+            });
+        }
+    }
+}
