@@ -105,5 +105,17 @@ namespace HuntForTheOneRing.Tests
                 Assert.InRange(timeLeft - Game1.Instance.Level.TimeLeft, BossUtility.BossTimer.SPECIAL_DURATION - 0.01, BossUtility.BossTimer.SPECIAL_DURATION + 0.6);
             });
         }
+
+        [Fact]
+        public void TouchingTheKingHurtsGollum()
+        {
+            GameThread.Run(() =>
+            {
+                IBoss king = LoadBossLevel();
+                GameThread.Frames(1);
+                Player.Gollum.ForcePosition(new Vector2(king.Hitbox.Left - Player.Gollum.Hitbox.Width + 2, king.Hitbox.Bottom - Player.Gollum.Hitbox.Height));
+                Assert.True(PlayUntil(5, () => Game1.Instance.gameState is DeathAnimation), "small Gollum dies running into him");
+            });
+        }
     }
 }
