@@ -118,6 +118,23 @@ namespace HuntForTheOneRing.Tests
         }
 
         [Fact]
+        public void EveryHitBlinksForTheWholeInvincibilityTime()
+        {
+            GameThread.Run(() =>
+            {
+                StartWorld();
+                for (int hit = 1; hit <= 2; hit++)
+                {
+                    Gollum.IsDowngrading = true;
+                    Gollum.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(GollumSettings.INVINCIBILITY_TIME - 0.5)));
+                    Assert.True(Gollum.IsDowngrading, $"hit {hit} still blinks");
+                    Gollum.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(1)));
+                    Assert.False(Gollum.IsDowngrading, $"hit {hit} has stopped blinking");
+                }
+            });
+        }
+
+        [Fact]
         public void WithTheSlingXThrowsRocksThatBounceAndKnockOutAnOrc()
         {
             GameThread.Run(() =>
