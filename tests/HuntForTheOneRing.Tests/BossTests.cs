@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using HuntForTheOneRing.Commands;
@@ -12,25 +11,24 @@ using HuntForTheOneRing.GameObjects.Enemies;
 using HuntForTheOneRing.GameObjects.Enemies.EnemyConditionState;
 using HuntForTheOneRing.GameStates;
 using HuntForTheOneRing.Interfaces;
-using HuntForTheOneRing.Levels.Level_Files;
 using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace HuntForTheOneRing.Tests
 {
-    /// <summary>The goblin king's level (Content/CustomLevels/boss-level.xml): the king at x 512, Gollum at 352, walls at x 290.</summary>
+    /// <summary>The goblin king's level (Content/CustomLevels/boss-level.xml, played from the custom level screen): the king at x 512, Gollum at 352, walls at x 290.</summary>
     public class BossTests
     {
         private static IPlayer Player => Game1.Instance.Players[PlayerIndex.One];
 
-        /// <summary>Loads the boss level as the custom level screen's SelectLevel does.</summary>
+        /// <summary>Settings' Load custom level screen lists the boss level first; Enter on it plays it.</summary>
         private static IBoss LoadBossLevel()
         {
             Game1.Instance.DisplayTitleScreen();
-            Game1.Instance.Level = new FileLoadedLevel(Path.Combine("Content", "CustomLevels", "boss-level.xml"));
-            Game1.Instance.Level.LoadContent(Game1.Instance.Content);
-            Game1.Instance.Level.BuildLevel();
-            Game1.Instance.gameState = new ActiveWorld();
+            var screen = new TitleScreen.CustomLevelSelectionScreen(Game1.Instance.GameFont, Game1.Instance.GraphicsDevice);
+            typeof(TitleScreen.CustomLevelSelectionScreen).GetMethod("SelectLevel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
+            Assert.IsType<ActiveWorld>(Game1.Instance.gameState);
+            Assert.Equal("GOBLIN KING", Game1.Instance.Level.Name);
             return Game1.Instance.Level.Boss;
         }
 
