@@ -1,6 +1,4 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using HuntForTheOneRing.Commands;
@@ -32,10 +30,6 @@ namespace HuntForTheOneRing.Tests
             return Game1.Instance.Level.Boss;
         }
 
-        private static IEnumerable<object> Registered() =>
-            ((IEnumerable)typeof(Level.GameObjectManager).GetField("updateList", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(Game1.Instance.Level.GameObjectManager)).Cast<object>();
-
         /// <summary>A goblin of the king's ghoul mound, between the mound and the king, stomped and kicked at him by Gollum.</summary>
         private static IEnemy KickGoblinAtTheKing()
         {
@@ -45,15 +39,6 @@ namespace HuntForTheOneRing.Tests
             new GollumCollideSpinningRight(Player.Gollum, goblin).Execute();
             Assert.IsType<SpinningGoblin>(goblin.EnemyConditionState);
             return goblin;
-        }
-
-        private static bool PlayUntil(int maxFrames, Func<bool> done)
-        {
-            for (int i = 0; i < maxFrames && !done(); i++)
-            {
-                GameThread.Frames(1);
-            }
-            return done();
         }
 
         [Fact]
@@ -67,14 +52,14 @@ namespace HuntForTheOneRing.Tests
 
                 // his six walls fall into a column on the floor at x 290, closing the arena
                 GameThread.Frames(30);
-                var walls = Registered().OfType<Wall>().ToList();
+                var walls = GameThread.InWorld<Wall>();
                 Assert.Equal(6, walls.Count);
                 Assert.All(walls, wall => Assert.Equal(290, wall.Hitbox.X));
                 Assert.Equal(new[] { 112, 128, 144, 160, 176, 192 }, walls.Select(wall => wall.Hitbox.Y).OrderBy(y => y));
 
                 IEnemy goblin = KickGoblinAtTheKing();
                 int score = Player.Score;
-                Assert.True(PlayUntil(30, () => Game1.Instance.gameState is BossEndSequence));
+                Assert.True(GameThread.PlayUntil(30, () => Game1.Instance.gameState is BossEndSequence));
                 Assert.IsType<GoblinKingHurt>(king.BossConditionState);
                 Assert.IsType<FlippedState>(goblin.EnemyConditionState);
                 Assert.Equal(score + BossUtility.BossScore.GOBLINKING_SCORE, Player.Score);
@@ -94,12 +79,12 @@ namespace HuntForTheOneRing.Tests
 
                 // hurt only when alive: the goblin is knocked out, the king is not
                 IEnemy goblin = KickGoblinAtTheKing();
-                Assert.True(PlayUntil(30, () => goblin.EnemyConditionState is FlippedState));
+                Assert.True(GameThread.PlayUntil(30, () => goblin.EnemyConditionState is FlippedState));
                 Assert.IsType<GoblinKingSpecial>(king.BossConditionState);
                 Assert.IsType<ActiveWorld>(Game1.Instance.gameState);
 
                 // four seconds of game time after he used it, he is alive again
-                Assert.True(PlayUntil(150, () => king.BossConditionState is GoblinKingAlive));
+                Assert.True(GameThread.PlayUntil(150, () => king.BossConditionState is GoblinKingAlive));
                 Assert.InRange(timeLeft - Game1.Instance.Level.TimeLeft, BossUtility.BossTimer.SPECIAL_DURATION - 0.01, BossUtility.BossTimer.SPECIAL_DURATION + 0.6);
             });
         }
@@ -112,7 +97,7 @@ namespace HuntForTheOneRing.Tests
                 IBoss king = LoadBossLevel();
                 GameThread.Frames(1);
                 Player.Gollum.ForcePosition(new Vector2(king.Hitbox.Left - Player.Gollum.Hitbox.Width + 2, king.Hitbox.Bottom - Player.Gollum.Hitbox.Height));
-                Assert.True(PlayUntil(5, () => Game1.Instance.gameState is DeathAnimation), "small Gollum dies running into him");
+                Assert.True(GameThread.PlayUntil(5, () => Game1.Instance.gameState is DeathAnimation), "small Gollum dies running into him");
             });
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -30,17 +29,6 @@ namespace HuntForTheOneRing.Tests
 
         private static IGollum Gollum => Player.Gollum;
 
-        /// <summary>Runs frames, giving the input first in each, until done (at most maxFrames); returns done.</summary>
-        private static bool Play(int maxFrames, Func<bool> done, Action input = null)
-        {
-            for (int i = 0; i < maxFrames && !done(); i++)
-            {
-                input?.Invoke();
-                GameThread.Frames(1);
-            }
-            return done();
-        }
-
         /// <summary>Starts world 1-1; its first frame catches up the time spent loading it.</summary>
         private static void StartWorld()
         {
@@ -54,13 +42,9 @@ namespace HuntForTheOneRing.Tests
             return gameObject;
         }
 
-        private static IEnumerable<object> Registered() =>
-            ((IEnumerable)typeof(Level.GameObjectManager).GetField("updateList", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(Game1.Instance.Level.GameObjectManager)).Cast<object>();
-
         /// <summary>Where Gollum, the items and the enemies are, for failure messages.</summary>
         private static string Where() => $"Gollum {Gollum.Hitbox} {Gollum.ConditionState}, {Game1.Instance.gameState}, score {Player.Score}, "
-            + string.Join(", ", Registered().OfType<IGameObject>().Where(o => o is IItem || o is IEnemy).Select(o => o.GetType().Name + o.Hitbox));
+            + string.Join(", ", GameThread.InWorld<IGameObject>().Where(o => o is IItem || o is IEnemy).Select(o => o.GetType().Name + o.Hitbox));
 
         private static void Right() => new GollumRightCommand().Execute();
 
@@ -75,14 +59,14 @@ namespace HuntForTheOneRing.Tests
                 IEnemy orc = Spawn(EnemyFactory.Instance.CreateOrc(new Point(100, 192)));
 
                 // Z is held once the orc is near: Gollum jumps and lands on it
-                Assert.True(Play(90, () => orc.EnemyConditionState is StompedOrc, () =>
+                Assert.True(GameThread.PlayUntil(90, () => orc.EnemyConditionState is StompedOrc, () =>
                 {
                     if (orc.Hitbox.Left - Gollum.Hitbox.Right < 15) Jump();
                 }));
                 Assert.Equal(PlayerConfig.STREAK_1, Player.Score);
 
                 // running right, small Gollum meets the level's first orc and dies
-                Assert.True(Play(120, () => Game1.Instance.gameState is DeathAnimation, Right));
+                Assert.True(GameThread.PlayUntil(120, () => Game1.Instance.gameState is DeathAnimation, Right));
                 Assert.True(Gollum.ConditionState.IsDead());
             });
         }
@@ -95,19 +79,19 @@ namespace HuntForTheOneRing.Tests
                 StartWorld();
 
                 // under the question block (x 160-176) he jumps into it, then waits right of it for the helmet that rolls off
-                Assert.True(Play(150, () => Game1.Instance.gameState is TransitionState, () =>
+                Assert.True(GameThread.PlayUntil(150, () => Game1.Instance.gameState is TransitionState, () =>
                 {
-                    bool helmetOut = Registered().OfType<Helmet>().Any();
+                    bool helmetOut = GameThread.InWorld<Helmet>().Any();
                     if (Gollum.Hitbox.X < (helmetOut ? 180 : 150)) Right(); else if (!helmetOut) Jump();
                 }), Where());
                 Assert.IsType<HelmetTransitionState>(Gollum.ConditionState);
-                Assert.True(Play(90, () => Game1.Instance.gameState is ActiveWorld));
+                Assert.True(GameThread.PlayUntil(90, () => Game1.Instance.gameState is ActiveWorld));
                 Assert.IsType<HelmetGollumState>(Gollum.ConditionState);
 
                 // he runs into the level's first orc: the world freezes while he shrinks
-                Assert.True(Play(60, () => Game1.Instance.gameState is TransitionState, Right));
+                Assert.True(GameThread.PlayUntil(60, () => Game1.Instance.gameState is TransitionState, Right));
                 Assert.IsType<SmallTransitionState>(Gollum.ConditionState);
-                Assert.True(Play(90, () => Game1.Instance.gameState is ActiveWorld));
+                Assert.True(GameThread.PlayUntil(90, () => Game1.Instance.gameState is ActiveWorld));
 
                 // blinking, he lets the orc walk through him
                 Assert.True(Gollum.IsDowngrading);
@@ -143,17 +127,17 @@ namespace HuntForTheOneRing.Tests
                 var gollum = (GollumObject)Gollum;
                 gollum.ConditionState = new HelmetGollumState(gollum);
                 Spawn(ItemFactory.Instance.CreateRockSling(Gollum.Hitbox.Location));
-                Assert.True(Play(90, () => Gollum.ConditionState is RockSlingGollumState), Where());
+                Assert.True(GameThread.PlayUntil(90, () => Gollum.ConditionState is RockSlingGollumState), Where());
                 Assert.Equal(1000, Player.Score);
 
                 // X is held while the level's first orc comes: a rock falls, bounces on the floor and meets it
-                IEnemy orc = Registered().OfType<Orc>().OrderBy(o => o.Hitbox.X).First();
+                IEnemy orc = GameThread.InWorld<Orc>().OrderBy(o => o.Hitbox.X).First();
                 RockProjectile rock = null;
                 var heights = new List<int>();
-                Assert.True(Play(150, () => orc.EnemyConditionState is FlippedState, () =>
+                Assert.True(GameThread.PlayUntil(150, () => orc.EnemyConditionState is FlippedState, () =>
                 {
                     new GollumSprintAndShootCommand().Execute();
-                    rock = rock ?? Registered().OfType<RockProjectile>().FirstOrDefault();
+                    rock = rock ?? GameThread.InWorld<RockProjectile>().FirstOrDefault();
                     heights.AddRange(rock == null ? new int[0] : new[] { rock.Hitbox.Y });
                 }), Where() + " rock " + string.Join(",", heights));
                 Assert.Contains(heights.Skip(1).Zip(heights, (next, previous) => next - previous), rise => rise < 0);
@@ -170,7 +154,7 @@ namespace HuntForTheOneRing.Tests
                 Player.FishCount = 99;
 
                 // he jumps into the fish question block at x 240
-                Assert.True(Play(120, () => Player.Score > 0, () =>
+                Assert.True(GameThread.PlayUntil(120, () => Player.Score > 0, () =>
                 {
                     if (Gollum.Hitbox.X < 230) Right(); else Jump();
                 }));
@@ -187,17 +171,17 @@ namespace HuntForTheOneRing.Tests
             {
                 StartWorld();
                 Spawn(ItemFactory.Instance.CreateRing(Gollum.Hitbox.Location));
-                Assert.True(Play(5, () => Gollum is StarGollumDecorator));
+                Assert.True(GameThread.PlayUntil(5, () => Gollum is StarGollumDecorator));
                 int score = Player.Score;
 
                 // an orc walks into him and is knocked out
                 IEnemy orc = Spawn(EnemyFactory.Instance.CreateOrc(new Point(Gollum.Hitbox.Right + 16, 192)));
-                Assert.True(Play(40, () => orc.EnemyConditionState is FlippedState));
+                Assert.True(GameThread.PlayUntil(40, () => orc.EnemyConditionState is FlippedState));
                 Assert.Equal(score + PlayerConfig.STREAK_1, Player.Score);
                 Assert.IsType<SmallGollumState>(Gollum.ConditionState);
 
                 // the Ring wears off after six seconds
-                Assert.True(Play(200, () => Gollum is GollumObject));
+                Assert.True(GameThread.PlayUntil(200, () => Gollum is GollumObject));
             });
         }
 

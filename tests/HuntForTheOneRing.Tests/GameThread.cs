@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Microsoft.Xna.Framework;
@@ -102,6 +105,25 @@ namespace HuntForTheOneRing.Tests
                 }
                 return screen;
             }
+        }
+
+        /// <summary>Runs frames, giving the input first in each as a held key would, until done (at most maxFrames); returns done.</summary>
+        public static bool PlayUntil(int maxFrames, Func<bool> done, Action input = null)
+        {
+            for (int i = 0; i < maxFrames && !done(); i++)
+            {
+                input?.Invoke();
+                Frames(1);
+            }
+            return done();
+        }
+
+        /// <summary>The objects of type T that the current level updates (its game object manager lists them to no one).</summary>
+        public static IList<T> InWorld<T>()
+        {
+            object updateList = typeof(Level.GameObjectManager).GetField("updateList", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(Game1.Instance.Level.GameObjectManager);
+            return ((IEnumerable<Interfaces.IUpdatable>)updateList).OfType<T>().ToList();
         }
 
         /// <summary>Runs the given number of frames of the real game, one update each.</summary>

@@ -18,17 +18,6 @@ namespace HuntForTheOneRing.Tests
 
         private static IGameState State => Game1.Instance.gameState;
 
-        /// <summary>Runs frames until done holds (at most maxFrames), executing held each frame as a held key would.</summary>
-        private static bool RunUntil(Func<bool> done, int maxFrames, ICommand held = null)
-        {
-            for (int i = 0; i < maxFrames && !done(); i++)
-            {
-                held?.Execute();
-                GameThread.Frames(1);
-            }
-            return done();
-        }
-
         private static void Teleport(Vector2 position)
         {
             Player.Gollum.ForcePosition(position);
@@ -51,17 +40,17 @@ namespace HuntForTheOneRing.Tests
                 Assert.InRange(level.TimeLeft, 300, 399.7);
 
                 Teleport(AbovePit);
-                Assert.True(RunUntil(() => State is DeathAnimation, 30));
-                Assert.True(RunUntil(() => State is DeathScreen, 90));
+                Assert.True(GameThread.PlayUntil(30, () => State is DeathAnimation));
+                Assert.True(GameThread.PlayUntil(90, () => State is DeathScreen));
                 Assert.Equal(lives - 1, Player.Lives);
-                Assert.True(RunUntil(() => State is ActiveWorld, 90));
+                Assert.True(GameThread.PlayUntil(90, () => State is ActiveWorld));
                 Assert.Equal(start, Player.Gollum.Hitbox.Location);
                 Assert.Equal(lives - 1, Player.Lives);
                 Assert.InRange(level.TimeLeft, 398, 400); // the clock starts again
 
                 Player.Lives = 1;
                 Teleport(AbovePit);
-                Assert.True(RunUntil(() => State is GameOver, 90));
+                Assert.True(GameThread.PlayUntil(90, () => State is GameOver));
                 new RestartWorldCommand().Execute(); // Escape on the game-over screen
                 Assert.IsType<ActiveWorld>(State);
                 Assert.Equal(3, Player.Lives);
@@ -76,7 +65,7 @@ namespace HuntForTheOneRing.Tests
             {
                 GameThread.PlayLevel("world-1-1.xml");
                 Game1.Instance.Level.TimeLeft = 0.1;
-                Assert.True(RunUntil(() => State is DeathAnimation, 10));
+                Assert.True(GameThread.PlayUntil(10, () => State is DeathAnimation));
             });
         }
 
@@ -92,13 +81,13 @@ namespace HuntForTheOneRing.Tests
                 Assert.IsType<ActiveWorld>(State);
 
                 new GollumDownCommand().Execute();
-                Assert.True(RunUntil(() => State is SubLevel, 120));
+                Assert.True(GameThread.PlayUntil(120, () => State is SubLevel));
                 Assert.Equal(level.Sublevels["underground"]["location"].X, Player.Gollum.Hitbox.X);
                 Assert.Equal(level.Sublevels["underground"]["camera"].ToVector2(), level.Camera.Viewport);
 
                 Teleport(new Vector2(296, 440)); // left of the side pipe
-                Assert.True(RunUntil(() => !(State is SubLevel), 60, new GollumRightCommand()));
-                Assert.True(RunUntil(() => State is ActiveWorld, 120));
+                Assert.True(GameThread.PlayUntil(60, () => !(State is SubLevel), new GollumRightCommand().Execute));
+                Assert.True(GameThread.PlayUntil(120, () => State is ActiveWorld));
                 GameThread.Frames(3);
                 Assert.Equal(level.Sublevels["underground"]["exit"].X, Player.Gollum.Hitbox.X);
                 Assert.Equal(176, Player.Gollum.Hitbox.Bottom); // standing on the exit pipe
@@ -129,10 +118,10 @@ namespace HuntForTheOneRing.Tests
                 ILevelManager level = Game1.Instance.Level;
                 Teleport(new Vector2(1090, 190));
                 long score = Player.Score;
-                Assert.True(RunUntil(() => State is WinningSequence, 30, new GollumRightCommand()));
-                Assert.True(RunUntil(() => level.TimeLeft <= 0, 300));
+                Assert.True(GameThread.PlayUntil(30, () => State is WinningSequence, new GollumRightCommand().Execute));
+                Assert.True(GameThread.PlayUntil(300, () => level.TimeLeft <= 0));
                 Assert.True(Player.Score - score >= 250 * 70); // the time left turned into score
-                Assert.True(RunUntil(() => State is EndScreen, 300));
+                Assert.True(GameThread.PlayUntil(300, () => State is EndScreen));
                 new ReturnToTitleScreenCommand().Execute(); // Escape on the end screen
                 Assert.IsType<TitleScreen.TitleScreen>(State);
             });

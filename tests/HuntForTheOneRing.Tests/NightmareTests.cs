@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using HuntForTheOneRing.Factories;
 using HuntForTheOneRing.GameObjects.Enemies;
 using HuntForTheOneRing.GameObjects.Enemies.EnemyConditionState;
@@ -164,17 +163,9 @@ namespace HuntForTheOneRing.Tests
             while (!Game1.Instance.Level.DarknessManager.Enabled);
         }
 
-        /// <summary>The objects that the level updates (its game object manager lists them to no one).</summary>
-        private static IEnumerable<T> InWorld<T>()
-        {
-            object updateList = typeof(Level.GameObjectManager).GetField("updateList", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(Game1.Instance.Level.GameObjectManager);
-            return ((IEnumerable<IUpdatable>)updateList).OfType<T>().ToList();
-        }
-
         private static EnemySpawningGhoulMound MediumMound()
         {
-            return InWorld<EnemySpawningGhoulMound>().Single(mound => mound.Hitbox.Height == 48);
+            return GameThread.InWorld<EnemySpawningGhoulMound>().Single(mound => mound.Hitbox.Height == 48);
         }
 
         /// <summary>Tries to activate the mound until it does, by chance a quarter of the time when Gollum is near.</summary>
@@ -185,13 +176,13 @@ namespace HuntForTheOneRing.Tests
 
         private static IEnumerable<IEnemy> EnemiesAbove(EnemySpawningGhoulMound mound)
         {
-            return InWorld<IEnemy>().Where(enemy => enemy.Hitbox.Bottom <= mound.Hitbox.Top + 1
+            return GameThread.InWorld<IEnemy>().Where(enemy => enemy.Hitbox.Bottom <= mound.Hitbox.Top + 1
                 && enemy.Hitbox.Center.X >= mound.Hitbox.Left && enemy.Hitbox.Center.X <= mound.Hitbox.Right);
         }
 
         private static IEnumerable<Ghost> AttackingGhosts()
         {
-            return InWorld<Ghost>().Where(ghost => ghost.EnemyConditionState is AliveState);
+            return GameThread.InWorld<Ghost>().Where(ghost => ghost.EnemyConditionState is AliveState);
         }
 
         /// <summary>The brightness of the last frame at a point of the level.</summary>
