@@ -38,13 +38,6 @@ namespace HuntForTheOneRing.Commands
         {
             if (gollum.GetVelocity() < 0)
             {
-                var blockTopPositionY = block.Hitbox.Bottom;
-                gollum.ForcePosition(new Vector2(gollum.Hitbox.X, blockTopPositionY));
-                gollum.ForceYPosition(blockTopPositionY);
-                gollum.SetYVelocityZero();
-                gollum.BoundTop(blockTopPositionY);
-                gollum.Halt();
-
                 Vector2 fishPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - 18);
                 var fish = ItemFactory.Instance.CreateAnimatedFish(fishPosition.ToPoint());
                 Game1.Instance.Level.GameObjectManager.Register(fish);
@@ -54,7 +47,8 @@ namespace HuntForTheOneRing.Commands
                 player.FishCount += 1;
                 AudioManager.Instance.PlayBark("collectcoin");
 
-                block.Activate();
+                // stops his jump and activates the block
+                new BreakBrickBlock(gollum, block).Execute();
             }
         }
     }

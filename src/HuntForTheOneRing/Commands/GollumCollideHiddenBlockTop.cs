@@ -1,7 +1,6 @@
 namespace HuntForTheOneRing.Commands
 {
     using Interfaces;
-    using Microsoft.Xna.Framework;
 
     /// <summary>
     /// A command to handle collisions between Gollum and a hidden block from bottom: the block turns into a used block.
@@ -37,14 +36,8 @@ namespace HuntForTheOneRing.Commands
             // A hidden block is only there for a Gollum jumping up into it.
             if (gollum.GetVelocity() < 0)
             {
-                var blockTopPositionY = block.Hitbox.Bottom;
-                gollum.ForcePosition(new Vector2(gollum.Hitbox.X, blockTopPositionY));
-                gollum.ForceYPosition(blockTopPositionY);
-                gollum.SetYVelocityZero();
-                gollum.BoundTop(blockTopPositionY);
-                gollum.Halt();
-
-                block.Activate();
+                // stops his jump and activates the block
+                new BreakBrickBlock(gollum, block).Execute();
             }
         }
     }

@@ -39,18 +39,12 @@ namespace HuntForTheOneRing.Commands
             if (gollum.GetVelocity() < 0)
             {
                 AudioManager.Instance.PlayBark("bump");
-                var blockTopPositionY = block.Hitbox.Bottom;
-                gollum.ForcePosition(new Vector2(gollum.Hitbox.X, blockTopPositionY));
-                gollum.ForceYPosition(blockTopPositionY);
-                gollum.SetYVelocityZero();
-                gollum.BoundTop(blockTopPositionY);
-                gollum.Halt();
-
                 Vector2 ringPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - 18);
                 var ring = ItemFactory.Instance.CreateRing(ringPosition.ToPoint());
                 Game1.Instance.Level.GameObjectManager.Register(ring);
 
-                block.Activate();
+                // stops his jump and activates the block
+                new BreakBrickBlock(gollum, block).Execute();
             }
         }
     }
