@@ -260,7 +260,7 @@ namespace HuntForTheOneRing.GameObjects.Enemies.EnemyMovementState {
 }
 namespace HuntForTheOneRing.GameObjects.Enemies.EnemyConditionState {
     class ObstacleState : EnemyConditionState {
-        public ObstacleState(Enemy enemy) : base(enemy, EnemyConditionState.EnemyCondStates.Flipped) {
+        public ObstacleState(Enemy enemy) : base(enemy, EnemyConditionState.EnemyCondStates.Obstacle) {
             this.Enemy.Stop();
         }
     
@@ -382,7 +382,7 @@ namespace HuntForTheOneRing.GameObjects.Enemies.EnemyConditionState {
 }
 namespace HuntForTheOneRing.GameObjects.Blocks {
     abstract class Block : BoundedGenericGameObject, HuntForTheOneRing.Interfaces.IBlock {
-        private readonly bool activated;
+        private bool activated;
         public bool Hit {get;set;}
         protected readonly Microsoft.Xna.Framework.Vector2 BUMP_STRENGTH = new Microsoft.Xna.Framework.Vector2(0f, -30f);
     
@@ -397,6 +397,7 @@ namespace HuntForTheOneRing.GameObjects.Blocks {
         }
         public virtual void Activate() {
             if (!activated) {
+                activated = true;
                 PhysicsManager.ApplyForce(BUMP_STRENGTH);
                 Hit = true;
                 TimeHelper.Instance.DoActionAfterTime(TransformToUsedBlock, 0.3);
@@ -419,10 +420,12 @@ namespace HuntForTheOneRing.GameObjects.Blocks {
         }
     
         public override void Activate() {
-            HuntForTheOneRing.Audio.AudioManager.Instance.PlayBark(HuntForTheOneRing.Audio.GameSounds.Barks.BREAK_BLOCK);
-            Hit = true;
-            PhysicsManager.ApplyForce(BUMP_STRENGTH);
-            TimeHelper.Instance.DoActionAfterTime(Break, 0.2);
+            if (!Hit) {
+                HuntForTheOneRing.Audio.AudioManager.Instance.PlayBark(HuntForTheOneRing.Audio.GameSounds.Barks.BREAK_BLOCK);
+                Hit = true;
+                PhysicsManager.ApplyForce(BUMP_STRENGTH);
+                TimeHelper.Instance.DoActionAfterTime(Break, 0.2);
+            }
         }
         public override void Bump() {
             if (!Hit) {

@@ -199,12 +199,12 @@ namespace HuntForTheOneRing.Level
                 entry.Update(gameTime);
             }
 
-            RemoveFromLists(typeof(ICollidable), (item) => collisionManager.RemoveCollidable((ICollidable) item));
             while (colliableAddList.Count > 0)
             {
                 collisionManager.AddCollidable(colliableAddList[0]);
                 colliableAddList.RemoveAt(0);
             }
+            RemoveFromLists(typeof(ICollidable), (item) => collisionManager.RemoveCollidable((ICollidable) item));
 
             collisionManager.DetectCollisions();
         }

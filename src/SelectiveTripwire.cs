@@ -15,7 +15,10 @@ namespace HuntForTheOneRing.Tripwires
         public override bool Trip(ICollidable instigator)
         {
             bool tripped = base.Trip(instigator);
-            Game1.Instance.Level.GameObjectManager.Unregister(this);
+            if (tripped)
+            {
+                Game1.Instance.Level.GameObjectManager.Unregister(this);
+            }
             return tripped;
         }
     }

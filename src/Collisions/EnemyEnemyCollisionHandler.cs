@@ -44,7 +44,7 @@ namespace HuntForTheOneRing.Collisions
                         typeof(EnemyCollideEnemyBottom)},
 
                     {new Tuple<Type, Type, CollisionDirection>(
-                            typeof(AliveOrc), typeof(AliveGoblin), CollisionDirection.BottomCollision()),
+                            typeof(AliveOrc), typeof(AliveGoblin), CollisionDirection.TopCollision()),
                         typeof(EnemyCollideEnemyBottom)},
 
                     #endregion
@@ -57,7 +57,7 @@ namespace HuntForTheOneRing.Collisions
                         typeof(EnemyCollideEnemyBottom)},
 
                     {new Tuple<Type, Type, CollisionDirection>(
-                            typeof(AliveGoblin), typeof(AliveOrc), CollisionDirection.BottomCollision()),
+                            typeof(AliveGoblin), typeof(AliveOrc), CollisionDirection.TopCollision()),
                         typeof(EnemyCollideEnemyBottom)},
 
                     #endregion

@@ -18,7 +18,7 @@ namespace HuntForTheOneRing.Controllers
 
         public override void RegisterAllCommands()
         {
-            buttonPressMappings.Add(GamePadButtons.Start, new UnpauseCommand(stateClass));
+            buttonReleaseMappings.Add(GamePadButtons.Start, new UnpauseCommand(stateClass));
         }
     }
 }

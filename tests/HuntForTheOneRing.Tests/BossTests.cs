@@ -5,6 +5,7 @@ using HuntForTheOneRing.Commands;
 using HuntForTheOneRing.Factories;
 using HuntForTheOneRing.GameObjects.Bosses;
 using HuntForTheOneRing.GameObjects.Bosses.BossConditionState;
+using HuntForTheOneRing.GameObjects.Bosses.BossMovementState;
 using HuntForTheOneRing.GameObjects.Enemies;
 using HuntForTheOneRing.GameObjects.Enemies.EnemyConditionState;
 using HuntForTheOneRing.GameStates;
@@ -56,6 +57,12 @@ namespace HuntForTheOneRing.Tests
                 Assert.Equal(6, walls.Count);
                 Assert.All(walls, wall => Assert.Equal(290, wall.Hitbox.X));
                 Assert.Equal(new[] { 112, 128, 144, 160, 176, 192 }, walls.Select(wall => wall.Hitbox.Y).OrderBy(y => y));
+
+                // he halts where he walked to, facing the same way
+                king.Move();
+                Assert.IsType<BossMovingLeft>(king.BossMovementState);
+                king.Halt();
+                Assert.IsType<BossHaltedLeft>(king.BossMovementState);
 
                 IEnemy goblin = KickGoblinAtTheKing();
                 int score = Player.Score;

@@ -5,6 +5,7 @@ using System.Reflection;
 using HuntForTheOneRing.Collisions;
 using HuntForTheOneRing.Commands;
 using HuntForTheOneRing.Factories;
+using HuntForTheOneRing.GameObjects.Blocks;
 using HuntForTheOneRing.GameObjects.Enemies;
 using HuntForTheOneRing.GameObjects.Enemies.EnemyConditionState;
 using HuntForTheOneRing.GameObjects.Gollum;
@@ -130,6 +131,12 @@ namespace HuntForTheOneRing.Tests
                 Assert.True(GameThread.PlayUntil(90, () => Gollum.ConditionState is RockSlingGollumState), Where());
                 Assert.Equal(1000, Player.Score);
 
+                // standing, he throws and then crouches facing right
+                new GollumSprintAndShootCommand().Execute();
+                new GollumDownCommand().Execute();
+                Assert.IsType<RightCrouchGollumState>(Gollum.MovementState);
+                new GollumHaltCommand().Execute();
+
                 // X is held while the level's first orc comes: a rock falls, bounces on the floor and meets it
                 IEnemy orc = GameThread.InWorld<Orc>().OrderBy(o => o.Hitbox.X).First();
                 RockProjectile rock = null;
@@ -170,6 +177,12 @@ namespace HuntForTheOneRing.Tests
             GameThread.Run(() =>
             {
                 StartWorld();
+
+                // a Ring taken away in the frame it was put down is not there to be picked up
+                Game1.Instance.Level.GameObjectManager.Unregister(Spawn(ItemFactory.Instance.CreateRing(Gollum.Hitbox.Location)));
+                GameThread.Frames(5);
+                Assert.IsType<GollumObject>(Gollum);
+
                 Spawn(ItemFactory.Instance.CreateRing(Gollum.Hitbox.Location));
                 Assert.True(GameThread.PlayUntil(5, () => Gollum is StarGollumDecorator));
                 int score = Player.Score;
@@ -182,6 +195,26 @@ namespace HuntForTheOneRing.Tests
 
                 // the Ring wears off after six seconds
                 Assert.True(GameThread.PlayUntil(200, () => Gollum is GollumObject));
+            });
+        }
+
+        [Fact]
+        public void ABlockHitTwiceAtOnceTurnsIntoOneUsedBlockAndABrickBreaksOnce()
+        {
+            GameThread.Run(() =>
+            {
+                StartWorld();
+                int used = GameThread.InWorld<UsedBlock>().Count;
+                IBlock question = GameThread.InWorld<QuestionBlock>().First();
+                IBlock brick = GameThread.InWorld<BrickBlock>().First();
+                question.Activate();
+                brick.Activate();
+                GameThread.Frames(1);
+                question.Activate();
+                brick.Activate();
+                GameThread.Frames(30);
+                Assert.Equal(used + 1, GameThread.InWorld<UsedBlock>().Count);
+                Assert.Equal(50, Player.Score);
             });
         }
 

@@ -116,6 +116,13 @@ namespace HuntForTheOneRing.Tests
             {
                 GameThread.PlayLevel("world-1-1.xml");
                 ILevelManager level = Game1.Instance.Level;
+
+                // an orc at the pole does not trip it, nor take it away
+                IEnemy orc = EnemyFactory.Instance.CreateOrc(new Point(1112, 192));
+                level.GameObjectManager.Register(orc);
+                GameThread.Frames(2);
+                level.GameObjectManager.Unregister(orc);
+
                 Teleport(new Vector2(1090, 190));
                 long score = Player.Score;
                 Assert.True(GameThread.PlayUntil(30, () => State is WinningSequence, new GollumRightCommand().Execute));

@@ -91,6 +91,12 @@ namespace HuntForTheOneRing.Collisions
                 },
                 {
                     new Tuple<Type, Type, CollisionDirection>(
+                        typeof(SmallTransitionState), typeof(QuestionBlock), CollisionDirection.TopCollision()
+                        ),
+                    typeof(GollumCollideBlockTop)
+                },
+                {
+                    new Tuple<Type, Type, CollisionDirection>(
                         typeof(SmallTransitionState), typeof(BrickBlock), CollisionDirection.TopCollision()
                         ),
                     typeof(GollumCollideBlockTop)

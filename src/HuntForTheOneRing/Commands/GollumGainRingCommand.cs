@@ -42,7 +42,7 @@ namespace HuntForTheOneRing.Commands
             {
                 IGollum starGollum = GollumFactory.CreateStarGollum((Gollum)gollum);
                 Game1.Instance.Level.GameObjectManager.Unregister(gollum);
-                Game1.Instance.Players[PlayerIndex.One].Gollum = starGollum;
+                Game1.Instance.Players[gollum.PlayerIndex].Gollum = starGollum;
                 Game1.Instance.Level.GameObjectManager.Register(starGollum);
             }
         }

@@ -22,7 +22,7 @@ namespace HuntForTheOneRing.Controllers
         /// </summary>
         public override void RegisterAllCommands()
         {
-            buttonPressMappings.Add(GamePadButtons.Start, new PauseCommand());
+            buttonReleaseMappings.Add(GamePadButtons.Start, new PauseCommand());
             buttonPressMappings.Add(GamePadButtons.A, new GollumUpCommand());
             buttonPressMappings.Add(GamePadButtons.B, new GollumSprintAndShootCommand());
             buttonReleaseMappings.Add(GamePadButtons.DPadDown, new GollumHaltCommand());

@@ -59,7 +59,7 @@ namespace HuntForTheOneRing.TitleScreen
             for (int i = 0; i < buttonCount; i++)
             {
                 int id = i;
-                IHudButton levelNameButton = new TitleScreenButton(font, new Rectangle(x, 50 * i + 40, TitleScreenHelper.Buttons.WIDTH * 3, TitleScreenHelper.Buttons.HEIGHT), () => GetButtonText(id), () => GetButtonTexture(id), new LambdaCommand(SelectLevel));
+                IHudButton levelNameButton = new TitleScreenButton(font, new Rectangle(x, 50 * i + 40, TitleScreenHelper.Buttons.WIDTH * 3, TitleScreenHelper.Buttons.HEIGHT), () => GetButtonText(id), () => GetButtonTexture(id), new LambdaCommand(() => { CurrentlySelectedLevel = id + levelSelectionOffset; SelectLevel(); }));
                 UI.AddComponent(levelNameButton);
             }
         }

@@ -71,7 +71,7 @@ namespace HuntForTheOneRing.GameObjects.Bosses
         public void Halt()
         {
             PhysicsManager = new ConstantXVelocityPhysicsManager(0);
-            this.BossMovementState.ChangeDirection();
+            this.BossMovementState.Halt();
         }
 
         public virtual void GetHurt()

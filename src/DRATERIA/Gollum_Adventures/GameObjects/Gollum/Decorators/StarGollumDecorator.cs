@@ -61,7 +61,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum.Decorators
             if (timer < 0)
             {
                 Game1.Instance.Level.GameObjectManager.Unregister(this);
-                Game1.Instance.Players[0].Gollum = gollum;
+                Game1.Instance.Players[gollum.PlayerIndex].Gollum = gollum;
                 Game1.Instance.Level.GameObjectManager.Register(gollum);
                 gollum.PhysicsManager.ConnectIRigidBody(gollum);
                 AudioManager.Instance.PlayBackground("maintheme");

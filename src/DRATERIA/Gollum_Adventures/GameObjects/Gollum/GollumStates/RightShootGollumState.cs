@@ -18,7 +18,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum.GollumStates
         }
         public override void Crouch()
         {
-            Gollum.MovementState = previousMovement.IsJumping() ? (IGollumMovementState)new RightJumpGollumState(Gollum) : new RightRunningGollumState(Gollum);
+            Gollum.MovementState = previousMovement.IsJumping() ? (IGollumMovementState)new RightJumpGollumState(Gollum) : new RightCrouchGollumState(Gollum);
         }
         public override void RunRight()
         {

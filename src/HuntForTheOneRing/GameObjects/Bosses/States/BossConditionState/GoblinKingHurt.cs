@@ -4,8 +4,6 @@ namespace HuntForTheOneRing.GameObjects.Bosses.BossConditionState
     {
         public GoblinKingHurt(Boss boss) : base(boss)
         {
-            TimeHelper.Instance.DoActionAfterTime(Die, 4);
-
             for (double i = 0; i < 3; i += .5)
             {
                 TimeHelper.Instance.DoActionAfterTime(DyingAnimation, i);
@@ -17,7 +15,7 @@ namespace HuntForTheOneRing.GameObjects.Bosses.BossConditionState
             Boss.ChangeDirection();
         }
 
-        private void Die()
+        protected override void Die()
         {
             Boss.BossConditionState = new GoblinKingDead(Boss);
         }

@@ -2,12 +2,12 @@ namespace HuntForTheOneRing.GameObjects.Bosses.BossConditionState
 {
     class HurtBoss : BossConditionState
     {
-        public HurtBoss(Boss boss) : base(boss, BossCondStates.Alive)
+        public HurtBoss(Boss boss) : base(boss, BossCondStates.Hurt)
         {
             TimeHelper.Instance.DoActionAfterTime(Die, 4);
         }
 
-        private void Die()
+        protected virtual void Die()
         {
             Boss.BossConditionState = new DeadBoss(Boss);
         }

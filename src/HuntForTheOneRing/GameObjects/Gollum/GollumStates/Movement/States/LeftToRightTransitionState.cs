@@ -24,7 +24,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum.GollumStates.MovementStates
 
         public override void Jump()
         {
-            this.Gollum.MovementState = new RightJumpGollumState(this.Gollum);
+            this.Gollum.MovementState = new LeftJumpGollumState(this.Gollum);
         }
 
         public override void Crouch()
