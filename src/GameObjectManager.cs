@@ -40,7 +40,7 @@ namespace HuntForTheOneRing.Level
         private readonly IPriorityList<IDrawable> drawList;
         private readonly IDictionary<Type, Tuple<DrawPriority, UpdatePriority>> priorityMappings;
         private readonly IDictionary<Type, IList<object>> removeList;
-        private readonly IList<ICollidable> colliableAddList;
+        private readonly IList<ICollidable> collidableAddList;
         private readonly IPriorityList<IUpdatable> updateList;
         private readonly IDictionary<object, double> removeInTimeList;
 
@@ -112,7 +112,7 @@ namespace HuntForTheOneRing.Level
                 {typeof(ICollidable), new List<object>()}
             };
 
-            colliableAddList = new List<ICollidable>();
+            collidableAddList = new List<ICollidable>();
             removeInTimeList = new Dictionary<object, double>();
         }
 
@@ -154,7 +154,7 @@ namespace HuntForTheOneRing.Level
 
             if (observable is ICollidable)
             {
-                colliableAddList.Add((ICollidable) observable);
+                collidableAddList.Add((ICollidable) observable);
             }
         }
 
@@ -199,23 +199,23 @@ namespace HuntForTheOneRing.Level
                 entry.Update(gameTime);
             }
 
-            while (colliableAddList.Count > 0)
+            while (collidableAddList.Count > 0)
             {
-                collisionManager.AddCollidable(colliableAddList[0]);
-                colliableAddList.RemoveAt(0);
+                collisionManager.AddCollidable(collidableAddList[0]);
+                collidableAddList.RemoveAt(0);
             }
             RemoveFromLists(typeof(ICollidable), (item) => collisionManager.RemoveCollidable((ICollidable) item));
 
             collisionManager.DetectCollisions();
         }
 
-        private void RemoveFromLists(Type removeType, Func<object, bool> lamda)
+        private void RemoveFromLists(Type removeType, Func<object, bool> lambda)
         {
             IList<object> removeItemList = removeList[removeType];
             int leftToRemove = removeItemList.Count;
             while (leftToRemove-- > 0)
             {
-                lamda(removeItemList[0]); // execute remove command on object
+                lambda(removeItemList[0]); // execute remove command on object
                 removeItemList.RemoveAt(0); // remove item from queue
             }
         }

@@ -14,11 +14,11 @@ namespace HuntForTheOneRing.Collisions
         private Type Receiver;
         private Type Instigator;
 
-        private readonly IDictionary<Tuple<Type, Type, CollisionDirection>, Type> enemyBlockCommandMappings;
+        private readonly IDictionary<Tuple<Type, Type, CollisionDirection>, Type> bossBlockCommandMappings;
 
         public BossBlockCollisionHandler()
         {
-            enemyBlockCommandMappings = new Dictionary<Tuple<Type, Type, CollisionDirection>, Type>
+            bossBlockCommandMappings = new Dictionary<Tuple<Type, Type, CollisionDirection>, Type>
             {
                 {new Tuple<Type, Type, CollisionDirection>(typeof(AliveBoss), typeof(BrickBlock), CollisionDirection.BottomCollision()), typeof(BossCollideBlockBottom)},
                 {new Tuple<Type, Type, CollisionDirection>(typeof(AliveBoss), typeof(BrickBlock), CollisionDirection.LeftCollision()), typeof(BossCollideBlockLeft)},
@@ -150,12 +150,12 @@ namespace HuntForTheOneRing.Collisions
             Receiver = state.GetType();
             Instigator = instigator.GetType();
 
-            foreach (var idk in enemyBlockCommandMappings)
+            foreach (var mapping in bossBlockCommandMappings)
             {
-                if (idk.Key.Item1.IsAssignableFrom(Receiver) && idk.Key.Item2.IsAssignableFrom(Instigator) &&
-                    direction.SameDirection(idk.Key.Item3))
+                if (mapping.Key.Item1.IsAssignableFrom(Receiver) && mapping.Key.Item2.IsAssignableFrom(Instigator) &&
+                    direction.SameDirection(mapping.Key.Item3))
                 {
-                    RunCommand(idk.Value, receiver, instigator);
+                    RunCommand(mapping.Value, receiver, instigator);
                 }
             }
         }

@@ -14,11 +14,11 @@ namespace HuntForTheOneRing.Collisions
         private Type Receiver;
         private Type Instigator;
 
-        private readonly IDictionary<Tuple<Type, Type, CollisionDirection>, Type> enemyEnemyCollisionMappings;
+        private readonly IDictionary<Tuple<Type, Type, CollisionDirection>, Type> bossEnemyCollisionMappings;
         
         public BossEnemyCollisionHandler()
         {
-            enemyEnemyCollisionMappings =
+            bossEnemyCollisionMappings =
             new Dictionary<Tuple<Type, Type, CollisionDirection>, Type>()
             {
                 { new Tuple<Type, Type, CollisionDirection>(typeof(AliveBoss), typeof(AliveState), CollisionDirection.RightCollision()), typeof(BossCollideEnemyRight) },
@@ -71,14 +71,14 @@ namespace HuntForTheOneRing.Collisions
         public void Collide(ICollidable receiver, ICollidable instigator, CollisionDirection direction)
         {
 
-            var boss = (receiver as IBoss)?.BossConditionState;
+            var bossState = (receiver as IBoss)?.BossConditionState;
 
-            var enemy = (instigator as IEnemy)?.EnemyConditionState;
+            var enemyState = (instigator as IEnemy)?.EnemyConditionState;
 
-            foreach (var item in enemyEnemyCollisionMappings)
+            foreach (var item in bossEnemyCollisionMappings)
             {
-                Receiver = boss.GetType();
-                Instigator = enemy.GetType();
+                Receiver = bossState.GetType();
+                Instigator = enemyState.GetType();
                 if (item.Key.Item1.IsAssignableFrom(Receiver) && item.Key.Item2.IsAssignableFrom(Instigator) && direction.SameDirection(item.Key.Item3))
                 {
                     var collisionConstructorInfo = item.Value.GetConstructors()[0];

@@ -316,13 +316,13 @@ namespace HuntForTheOneRing.Collisions
 
         public void Collide(ICollidable receiver, ICollidable instigator, CollisionDirection direction)
         {
-            var receiverOfEnemyState = (receiver as IEnemy)?.EnemyConditionState;
-            var enemyInstigator = (instigator as IEnemy)?.EnemyConditionState;
+            var receiverState = (receiver as IEnemy)?.EnemyConditionState;
+            var instigatorState = (instigator as IEnemy)?.EnemyConditionState;
 
             foreach (var mapping in this.enemyEnemyCollisionMappings)
             {
-                this.Receiver = receiverOfEnemyState.GetType();
-                this.Instigator = enemyInstigator.GetType();
+                this.Receiver = receiverState.GetType();
+                this.Instigator = instigatorState.GetType();
 
                 if (!mapping.Key.Item1.IsAssignableFrom(this.Receiver) ||
                     !mapping.Key.Item2.IsAssignableFrom(this.Instigator) ||

@@ -1393,8 +1393,8 @@ namespace HuntForTheOneRing.Collisions
             // The command's constructor
             var constructorInfo = command.GetConstructors()[0];
             var paramCount = constructorInfo.GetParameters().Length;
-            var receiverType = receiver.GetType().GetInterfaces();
-            var instigatorType = instigator.GetType().GetInterfaces();
+            var receiverInterfaces = receiver.GetType().GetInterfaces();
+            var instigatorInterfaces = instigator.GetType().GetInterfaces();
 
             switch (paramCount)
             {
@@ -1404,7 +1404,7 @@ namespace HuntForTheOneRing.Collisions
                     var parameterType = constructorInfo.GetParameters()[0].ParameterType;
 
                     // pass each object that implements the parameter type
-                    if (receiverType.Contains(parameterType))
+                    if (receiverInterfaces.Contains(parameterType))
                     {
                         ((ICommand)constructorInfo.Invoke(new object[]
                         {
@@ -1412,7 +1412,7 @@ namespace HuntForTheOneRing.Collisions
                         })).Execute();
                     }
 
-                    if (instigatorType.Contains(parameterType))
+                    if (instigatorInterfaces.Contains(parameterType))
                     {
                         ((ICommand)constructorInfo.Invoke(new object[]
                         {
@@ -1428,14 +1428,14 @@ namespace HuntForTheOneRing.Collisions
                     var parameterType = constructorInfo.GetParameters()[0].ParameterType;
 
                     // put the object that implements the first parameter type first
-                    if (receiverType.Contains(parameterType))
+                    if (receiverInterfaces.Contains(parameterType))
                     {
                         ((ICommand)constructorInfo.Invoke(new object[]
                         {
                             receiver, instigator
                         })).Execute();
                     }
-                    else if (instigatorType.Contains(parameterType))
+                    else if (instigatorInterfaces.Contains(parameterType))
                     {
                         ((ICommand)constructorInfo.Invoke(new object[]
                         {

@@ -13,7 +13,7 @@ namespace HuntForTheOneRing.Content
 
         internal const string LEVEL_BACKGROUND_COLOR = "BackgroundColor";
 
-        internal const int DARKESS_TEXTURE_COUNT = 19;
+        internal const int DARKNESS_TEXTURE_COUNT = 19;
         internal const string DARKNESS_ID_PREFIX = "transparency";
 
         internal struct Sublevel

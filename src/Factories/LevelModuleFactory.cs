@@ -14,7 +14,7 @@ namespace HuntForTheOneRing.Factories {
         private LevelModuleFactory() {
             levelBuildersByID = new Dictionary<string, Func<ILevelManager, ILevelLoader, ILevelModule>>() {
                     { "NightmareMode", NightmareModule },
-                    { "NightTime", NighhTimeModule },
+                    { "NightTime", NightTimeModule },
                     { "Storming",  StormingModule },
                     { "HorizontalAliginingScreen",  CenterAligningCameraModule },
 
@@ -39,7 +39,7 @@ namespace HuntForTheOneRing.Factories {
             return new NightmareLevelModule(parentLevel, parentLevelLoader);
         }
 
-        private ILevelModule NighhTimeModule(ILevelManager parentLevel, ILevelLoader parentLevelLoader) {
+        private ILevelModule NightTimeModule(ILevelManager parentLevel, ILevelLoader parentLevelLoader) {
             return new NightTimeLevelModule(parentLevel, parentLevelLoader);
         }
 

@@ -15,7 +15,7 @@ namespace HuntForTheOneRing.TitleScreen
 {
     internal class CustomLevelSelectionScreen : AbstractTitleGameState
     {
-        private int currentlySelectedLevels;
+        private int currentlySelectedLevel;
         private int levelSelectionOffset;
 
         private readonly int buttonCount;
@@ -23,22 +23,22 @@ namespace HuntForTheOneRing.TitleScreen
 
         private int CurrentlySelectedLevel
         {
-            get { return currentlySelectedLevels; }
+            get { return currentlySelectedLevel; }
             set
             {
                 if (levels.Length == 0)
                 {
                     return;
                 }
-                currentlySelectedLevels = (value + levels.Length) % levels.Length;
-                levelSelectionOffset = MathHelper.Clamp(currentlySelectedLevels - (buttonCount - TitleScreenHelper.CustomLevel.PREFERRED_BUTTON_INDEX), 0, levels.Length - buttonCount);
+                currentlySelectedLevel = (value + levels.Length) % levels.Length;
+                levelSelectionOffset = MathHelper.Clamp(currentlySelectedLevel - (buttonCount - TitleScreenHelper.CustomLevel.PREFERRED_BUTTON_INDEX), 0, levels.Length - buttonCount);
             }
         }
         
 
         public CustomLevelSelectionScreen(SpriteFont font, GraphicsDevice graphics) : base(graphics)
         {
-            currentlySelectedLevels = 0;
+            currentlySelectedLevel = 0;
             levelSelectionOffset = 0;
             levels = Directory.GetFiles(Path.Combine("Content", "CustomLevels"), "*.xml");
             buttonCount = MathHelper.Clamp(levels.Length, 0, TitleScreenHelper.CustomLevel.PREFERRED_BUTTON_COUNT);

@@ -27,11 +27,11 @@ namespace HuntForTheOneRing.Levels.LevelLoading
 					Point WH = GetWidthHeightAttributePoint(textureNode);
 					int rows = int.Parse(textureNode.Attributes["rows"].Value);
 					int cols = int.Parse(textureNode.Attributes["cols"].Value);
-					bool colFully = textureNode.Attributes.GetNamedItem("colfirst") != null;
+					bool colFirst = textureNode.Attributes.GetNamedItem("colfirst") != null;
 
 					textureManagers.Add(textureID,
 						TextureManagerFactory.CreateManager(
-							texture, new Rectangle(XY, WH), cols, rows, colFully));
+							texture, new Rectangle(XY, WH), cols, rows, colFirst));
 				}
 				else
 				{

@@ -92,23 +92,23 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
         protected bool RequireVisibilityToMove;
         private readonly HitboxGetter hitboxGetter;
         private readonly TextureGetter textureGetter;
-        private HuntForTheOneRing.Interfaces.IEnemyMovementState previousMovementState;
-        private HuntForTheOneRing.Interfaces.IEnemyConditionState previousConditionState;
+        private HuntForTheOneRing.Interfaces.IEnemyMovementState enemyMovementState;
+        private HuntForTheOneRing.Interfaces.IEnemyConditionState enemyConditionState;
         public HuntForTheOneRing.Interfaces.IEnemyConditionState EnemyConditionState {
             get {
-                return previousConditionState;
+                return enemyConditionState;
             }
             set {
-                previousConditionState = value;
+                enemyConditionState = value;
                 UpdateSpriteAndHitboxIfAble();
             }
         }
         public HuntForTheOneRing.Interfaces.IEnemyMovementState EnemyMovementState {
             get {
-                return previousMovementState;
+                return enemyMovementState;
             }
             set {
-                previousMovementState = value;
+                enemyMovementState = value;
                 UpdateSpriteAndHitboxIfAble();
             }
         }
@@ -160,8 +160,8 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
         }
         public override void Update(Microsoft.Xna.Framework.GameTime gameTime) {
             if (!RequireVisibilityToMove || Game1.Instance.Level.Camera.IsInViewport(Hitbox)) {
-                previousConditionState.Update(gameTime);
-                previousMovementState.Update(gameTime);
+                enemyConditionState.Update(gameTime);
+                enemyMovementState.Update(gameTime);
                 base.Update(gameTime);
             }
         }
