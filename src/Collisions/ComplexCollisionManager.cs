@@ -122,7 +122,7 @@ namespace HuntForTheOneRing.Collisions
 
             var dx = Math.Abs(collidable1Chunk.X-collidable2Chunk.X);
             var dy = Math.Abs(collidable1Chunk.Y-collidable2Chunk.Y);
-            return dx <= 2 && !(dy > 2);
+            return dx <= Chunks.CHUNK_SEARCH_SIZE && dy <= Chunks.CHUNK_SEARCH_SIZE;
 
         }
 

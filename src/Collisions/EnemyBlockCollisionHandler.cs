@@ -362,13 +362,11 @@ namespace HuntForTheOneRing.Collisions
             var interfaceType = ctor.GetParameters()[0].ParameterType;
             if (receiverTypes.Contains(interfaceType))
             {
-                var c = ctor.Invoke(new object[] { receiver, instigator });
-                ((ICommand)c).Execute();
+                ((ICommand)ctor.Invoke(new object[] { receiver, instigator })).Execute();
             }
             else if (instigatorTypes.Contains(interfaceType))
             {
-                var c = ctor.Invoke(new object[] { instigator, receiver });
-                ((ICommand)c).Execute();
+                ((ICommand)ctor.Invoke(new object[] { instigator, receiver })).Execute();
             }
 
         }
