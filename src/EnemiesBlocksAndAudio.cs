@@ -92,23 +92,23 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
         protected bool RequireVisibilityToMove;
         private readonly HitboxGetter hitboxGetter;
         private readonly TextureGetter textureGetter;
-        private HuntForTheOneRing.Interfaces.IEnemyMovementState enemyMovementState;
-        private HuntForTheOneRing.Interfaces.IEnemyConditionState enemyConditionState;
+        private HuntForTheOneRing.Interfaces.IEnemyMovementState movementState;
+        private HuntForTheOneRing.Interfaces.IEnemyConditionState conditionState;
         public HuntForTheOneRing.Interfaces.IEnemyConditionState EnemyConditionState {
             get {
-                return enemyConditionState;
+                return conditionState;
             }
             set {
-                enemyConditionState = value;
+                conditionState = value;
                 UpdateSpriteAndHitboxIfAble();
             }
         }
         public HuntForTheOneRing.Interfaces.IEnemyMovementState EnemyMovementState {
             get {
-                return enemyMovementState;
+                return movementState;
             }
             set {
-                enemyMovementState = value;
+                movementState = value;
                 UpdateSpriteAndHitboxIfAble();
             }
         }
@@ -160,8 +160,8 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
         }
         public override void Update(Microsoft.Xna.Framework.GameTime gameTime) {
             if (!RequireVisibilityToMove || Game1.Instance.Level.Camera.IsInViewport(Hitbox)) {
-                enemyConditionState.Update(gameTime);
-                enemyMovementState.Update(gameTime);
+                conditionState.Update(gameTime);
+                movementState.Update(gameTime);
                 base.Update(gameTime);
             }
         }

@@ -43,10 +43,10 @@ namespace HuntForTheOneRing.Commands
                 }
             }
 
-            int blockLeftPositionX = block.Hitbox.Right;
+            int blockRightPositionX = block.Hitbox.Right;
 
             enemy.ChangeDirection();
-            enemy.ForcePosition(new Vector2(blockLeftPositionX, enemy.Hitbox.Y));
+            enemy.ForcePosition(new Vector2(blockRightPositionX, enemy.Hitbox.Y));
         }
     }
 }

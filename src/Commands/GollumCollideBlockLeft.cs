@@ -34,8 +34,8 @@ namespace HuntForTheOneRing.Commands
         /// </summary>
         public void Execute()
         {
-            int blockLeftPositionX = block.Hitbox.Right;
-            gollum.ForceXPosition(blockLeftPositionX);
+            int blockRightPositionX = block.Hitbox.Right;
+            gollum.ForceXPosition(blockRightPositionX);
         }
     }
 }

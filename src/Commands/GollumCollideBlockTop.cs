@@ -34,11 +34,11 @@ namespace HuntForTheOneRing.Commands
         /// </summary>
         public void Execute()
         {
-            var blockTopPositionY = block.Hitbox.Bottom;
-            gollum.ForcePosition(new Vector2(gollum.Hitbox.X, blockTopPositionY));
-            gollum.ForceYPosition(blockTopPositionY);
+            var blockBottomPositionY = block.Hitbox.Bottom;
+            gollum.ForcePosition(new Vector2(gollum.Hitbox.X, blockBottomPositionY));
+            gollum.ForceYPosition(blockBottomPositionY);
             gollum.SetYVelocityZero();
-            gollum.BoundTop(blockTopPositionY);
+            gollum.BoundTop(blockBottomPositionY);
             gollum.Halt();
 
             block.Bump();

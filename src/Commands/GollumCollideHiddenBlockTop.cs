@@ -34,7 +34,7 @@ namespace HuntForTheOneRing.Commands
         public void Execute()
         {
             // A hidden block is only there for a Gollum jumping up into it.
-            if (gollum.GetVelocity() < 0)
+            if (gollum.GetYVelocity() < 0)
             {
                 // stops his jump and activates the block
                 new BreakBrickBlock(gollum, block).Execute();

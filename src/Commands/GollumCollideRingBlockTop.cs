@@ -36,7 +36,7 @@ namespace HuntForTheOneRing.Commands
         /// </summary>
         public void Execute()
         {
-            if (gollum.GetVelocity() < 0)
+            if (gollum.GetYVelocity() < 0)
             {
                 AudioManager.Instance.PlayBark("bump");
                 Vector2 ringPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - 18);

@@ -43,10 +43,10 @@ namespace HuntForTheOneRing.Commands
                 }
             }
 
-            int blockLeftPositionX = block.Hitbox.Right;
+            int blockRightPositionX = block.Hitbox.Right;
 
             item.ChangeDirection();
-            item.ForcePosition(new Vector2(blockLeftPositionX, item.Hitbox.Y));
+            item.ForcePosition(new Vector2(blockRightPositionX, item.Hitbox.Y));
         }
     }
 }

@@ -37,11 +37,11 @@ namespace HuntForTheOneRing.Commands
         public void Execute()
         {
             AudioManager.Instance.PlayBark("bump");
-            var blockTopPositionY = block.Hitbox.Bottom;
-            gollum.ForcePosition(new Vector2(gollum.Hitbox.X, blockTopPositionY));
-            gollum.ForceYPosition(blockTopPositionY);
+            var blockBottomPositionY = block.Hitbox.Bottom;
+            gollum.ForcePosition(new Vector2(gollum.Hitbox.X, blockBottomPositionY));
+            gollum.ForceYPosition(blockBottomPositionY);
             gollum.SetYVelocityZero();
-            gollum.BoundTop(blockTopPositionY);
+            gollum.BoundTop(blockBottomPositionY);
             gollum.Halt();
 
             Vector2 powerUpPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - 18);

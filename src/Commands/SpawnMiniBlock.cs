@@ -31,12 +31,12 @@ namespace HuntForTheOneRing.Commands
             Vector2 blockPosition = block.Position;
 
             IBlock qbRight = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), 1f);
-            IBlock qbSupperRight = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), 2f);
+            IBlock qbSuperRight = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), 2f);
             IBlock qbLeft = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), -1f);
             IBlock qbSuperLeft = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), -2f);
 
             Game1.Instance.Level.GameObjectManager.Register(qbRight);
-            Game1.Instance.Level.GameObjectManager.Register(qbSupperRight);
+            Game1.Instance.Level.GameObjectManager.Register(qbSuperRight);
             Game1.Instance.Level.GameObjectManager.Register(qbLeft);
             Game1.Instance.Level.GameObjectManager.Register(qbSuperLeft);
         }

@@ -13,7 +13,7 @@ namespace HuntForTheOneRing.Interfaces
         bool IsDowngrading { get; set; }
         bool IsGrounded { get; set; }
 
-        int GetVelocity();
+        int GetYVelocity();
         void RunRight();
         void RunLeft();
         void Sprint();

@@ -11,18 +11,18 @@ namespace HuntForTheOneRing.GameObjects.Bosses
         private readonly HitboxGetter hitboxGetter;
         private readonly TextureGetter textureGetter;
 
-        private IBossMovementState previousMovementState;
-        private IBossConditionState previousConditionState;
+        private IBossMovementState movementState;
+        private IBossConditionState conditionState;
 
         public IBossConditionState BossConditionState
         {
             get
             {
-                return previousConditionState;
+                return conditionState;
             }
             set
             {
-                previousConditionState = value;
+                conditionState = value;
                 UpdateSpriteAndHitboxIfAble();
             }
         }
@@ -31,11 +31,11 @@ namespace HuntForTheOneRing.GameObjects.Bosses
         {
             get
             {
-                return previousMovementState;
+                return movementState;
             }
             set
             {
-                previousMovementState = value;
+                movementState = value;
                 UpdateSpriteAndHitboxIfAble();
             }
         }
@@ -93,8 +93,8 @@ namespace HuntForTheOneRing.GameObjects.Bosses
         {
             if (Game1.Instance.Level.Camera.IsInViewport(Hitbox))
             {
-                previousConditionState.Update(gameTime);
-                previousMovementState.Update(gameTime);
+                conditionState.Update(gameTime);
+                movementState.Update(gameTime);
                 base.Update(gameTime);
             }
         }

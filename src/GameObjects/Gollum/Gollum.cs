@@ -89,7 +89,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum
             isSprinting = true; 
         }
 
-        public int GetVelocity() 
+        public int GetYVelocity() 
         {
             return (int)PhysicsManager.Velocity.Y;
         }
@@ -101,7 +101,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum
 
         public void GroundMe()
         {
-            if (IsGrounded && GetVelocity() >= 0)
+            if (IsGrounded && GetYVelocity() >= 0)
             {
                 SetYVelocityZero();
             }
@@ -142,9 +142,9 @@ namespace HuntForTheOneRing.GameObjects.Gollum
 
         private void UpdateHitBox()
         {
-            Point spot = GollumManagerFactory.Instance.GetHitboxSize(conditionState.ToString(), movementState.ToString());
-            Point diff = Size - spot;
-            Size = spot;
+            Point newSize = GollumManagerFactory.Instance.GetHitboxSize(conditionState.ToString(), movementState.ToString());
+            Point diff = Size - newSize;
+            Size = newSize;
             Position += diff.ToVector2();
         }
 

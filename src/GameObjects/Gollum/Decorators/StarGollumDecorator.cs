@@ -101,6 +101,6 @@ namespace HuntForTheOneRing.GameObjects.Gollum.Decorators
 
         public void InstaKill() => gollum.InstaKill();
 
-        public int GetVelocity() => gollum.GetVelocity();
+        public int GetYVelocity() => gollum.GetYVelocity();
     }
 }
