@@ -35,7 +35,7 @@ namespace HuntForTheOneRing.GameObjects
                 // speed factor is kept between 0.01 and 10
                 float speedFactor = MathHelper.Clamp(Math.Abs(PhysicsManager.Velocity.X), 0.01f, 10);
                 // 0.01f is an arbitary really-small number to prevent DIV BY 0 errors
-                timeTillUpdate = (float)(2 * timeTillUpdate / speedFactor);
+                timeTillUpdate = 2 * timeTillUpdate / speedFactor;
                 //2 * (1/8) = 1/4, so texture is updated slower at almost-still speeds
             }
 

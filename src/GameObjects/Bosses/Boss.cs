@@ -116,7 +116,7 @@ namespace HuntForTheOneRing.GameObjects.Bosses
         public GoblinKing(ISprite sprite, Point position) : base(sprite, position, BossManagerFactory.Instance.GetGoblinKingHitboxSize,
             BossManagerFactory.Instance.GetGoblinKingTexture)
         {
-            ((ICommand)new Commands.SpecialCommand.SummonObstacle(obstacleLocation)).Execute();
+            new Commands.SpecialCommand.SummonObstacle(obstacleLocation).Execute();
             this.BossMovementState = new BossMovementState.BossHaltedLeft(this);
             this.BossConditionState = new GoblinKingAlive(this);
         }

@@ -22,7 +22,7 @@ namespace HuntForTheOneRing.Levels.LevelLoading
 			{
 				if (factoryNode[textureID] != null)
 				{
-					XmlElement textureNode = (XmlElement) factoryNode[textureID]["texture"];
+					XmlElement textureNode = factoryNode[textureID]["texture"];
 					Point XY = GetXYAttributePoint(textureNode);
 					Point WH = GetWidthHeightAttributePoint(textureNode);
 					int rows = int.Parse(textureNode.Attributes["rows"].Value);

@@ -12,7 +12,7 @@ namespace HuntForTheOneRing.GameObjects.Bosses.BossConditionState
 
         private void EndGame()
         {
-            ((ICommand)new EndScreenTransition()).Execute();
+            new EndScreenTransition().Execute();
         }
     }
 }
