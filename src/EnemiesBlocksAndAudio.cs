@@ -14,7 +14,7 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
             if (despawnTime.HasValue) {
                 Game1.Instance.Level.GameObjectManager.UnregisterAfterTime(this, despawnTime.Value);
             }
-            HuntForTheOneRing.Interfaces.ILightSource light = new HuntForTheOneRing.Lights.FollowingLightSource(new HuntForTheOneRing.Lights.PositionGetter(() => Position), 2f * Hitbox.Size.ToVector2(), 1f);
+            HuntForTheOneRing.Interfaces.ILightSource light = new HuntForTheOneRing.Lights.FollowingLightSource(new HuntForTheOneRing.Lights.PositionGetter(() => Position), EnemyUtility.Ghosts.LIGHT_SIZE_MULTIPLIER * Hitbox.Size.ToVector2(), EnemyUtility.Ghosts.LIGHT_STRENGTH);
             Game1.Instance.Level.LightSourceManager.Register(light);
             Game1.Instance.Level.LightSourceManager.UnregisterAfterTime(light, despawnTime ?? 1d);
             SpeedControlledDrawSpeed = false;
@@ -85,7 +85,7 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
         }
         private bool DistanceLimiter() {
             HuntForTheOneRing.Interfaces.IGollum gollum = Game1.Instance.Players[Microsoft.Xna.Framework.PlayerIndex.One].Gollum;
-            return gollum.Position.X - Position.X > 40f || Position.X - gollum.Position.X > 40f;
+            return gollum.Position.X - Position.X > EnemyUtility.EnemyData.SMART_DISTANCE || Position.X - gollum.Position.X > EnemyUtility.EnemyData.SMART_DISTANCE;
         }
     }
     abstract class Enemy : SpeedControlledGenericGameObject, HuntForTheOneRing.Interfaces.IEnemy {
@@ -112,7 +112,7 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
                 UpdateSpriteAndHitboxIfAble();
             }
         }
-        private readonly Microsoft.Xna.Framework.Vector2 BUMP_STRENGTH = new Microsoft.Xna.Framework.Vector2(0f, -500f);
+        private readonly Microsoft.Xna.Framework.Vector2 BUMP_STRENGTH = new Microsoft.Xna.Framework.Vector2(0f, -EnemyUtility.EnemyPhysics.Y_BUMP_VALUE);
     
         protected Enemy(HuntForTheOneRing.Interfaces.ISprite sprite, Microsoft.Xna.Framework.Point position, HitboxGetter hitboxGetter, TextureGetter textureGetter, HuntForTheOneRing.Physics.PhysicsManager physicsManager) : base(position.ToVector2(), sprite, physicsManager) {
             SpeedControlledDrawSpeed = true;
@@ -120,7 +120,7 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
             this.textureGetter = textureGetter;
             RequireVisibilityToMove = true;
         }
-        protected Enemy(HuntForTheOneRing.Interfaces.ISprite sprite, Microsoft.Xna.Framework.Point position, HitboxGetter hitboxGetter, TextureGetter textureGetter) : this(sprite, position, hitboxGetter, textureGetter, new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(-1f)) {
+        protected Enemy(HuntForTheOneRing.Interfaces.ISprite sprite, Microsoft.Xna.Framework.Point position, HitboxGetter hitboxGetter, TextureGetter textureGetter) : this(sprite, position, hitboxGetter, textureGetter, new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(-EnemyUtility.EnemyPhysics.STANDARD_SPEED)) {
         }
         public virtual void Die() {
             this.EnemyConditionState.GetStomped();
@@ -137,16 +137,16 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
             PhysicsManager.ChangeDirection();
         }
         public void MoveFast() {
-            PhysicsManager = this.EnemyMovementState.IsMovingRight() ? new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(3f) : new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(-3f);
+            PhysicsManager = this.EnemyMovementState.IsMovingRight() ? new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(EnemyUtility.EnemyPhysics.FAST_SPEED) : new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(-EnemyUtility.EnemyPhysics.FAST_SPEED);
         }
         public virtual void MoveNormally() {
-            PhysicsManager = this.EnemyMovementState.IsMovingRight() ? new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(1f) : new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(-1f);
+            PhysicsManager = this.EnemyMovementState.IsMovingRight() ? new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(EnemyUtility.EnemyPhysics.STANDARD_SPEED) : new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(-EnemyUtility.EnemyPhysics.STANDARD_SPEED);
         }
         public void Stop() {
             PhysicsManager = new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(0f);
         }
         public virtual void Flipped() {
-            PhysicsManager = new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(2f);
+            PhysicsManager = new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(EnemyUtility.EnemyPhysics.FLIPPED_SPEED);
             PhysicsManager.ApplyForce(BUMP_STRENGTH);
         }
         public  void UpdateSprite() {
@@ -156,7 +156,7 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
             Size = hitboxGetter(this.EnemyConditionState.ToString(), this.EnemyMovementState.ToString());
         }
         public  void Launch() {
-            PhysicsManager.ApplyForce(new Microsoft.Xna.Framework.Vector2(0f, -7f));
+            PhysicsManager.ApplyForce(new Microsoft.Xna.Framework.Vector2(0f, EnemyUtility.LAUNCH_SPEED));
         }
         public override void Update(Microsoft.Xna.Framework.GameTime gameTime) {
             if (!RequireVisibilityToMove || Game1.Instance.Level.Camera.IsInViewport(Hitbox)) {
@@ -184,13 +184,13 @@ namespace HuntForTheOneRing.GameObjects.Enemies {
     
         public override void HitLeft() {
             HuntForTheOneRing.Audio.AudioManager.Instance.PlayBark(HuntForTheOneRing.Audio.GameSounds.Barks.KICK);
-            new HuntForTheOneRing.Commands.IncreasePlayerScore(400, Game1.Instance.Players[Microsoft.Xna.Framework.PlayerIndex.One]).Execute();
+            new HuntForTheOneRing.Commands.IncreasePlayerScore(EnemyUtility.EnemyScore.GOBLIN_SCORE, Game1.Instance.Players[Microsoft.Xna.Framework.PlayerIndex.One]).Execute();
             this.EnemyMovementState = new HuntForTheOneRing.GameObjects.Enemies.EnemyMovementState.EnemyMovingRight(this);
             this.EnemyConditionState.BeSpun();
         }
         public override void HitRight() {
             HuntForTheOneRing.Audio.AudioManager.Instance.PlayBark(HuntForTheOneRing.Audio.GameSounds.Barks.KICK);
-            new HuntForTheOneRing.Commands.IncreasePlayerScore(400, Game1.Instance.Players[Microsoft.Xna.Framework.PlayerIndex.One]).Execute();
+            new HuntForTheOneRing.Commands.IncreasePlayerScore(EnemyUtility.EnemyScore.GOBLIN_SCORE, Game1.Instance.Players[Microsoft.Xna.Framework.PlayerIndex.One]).Execute();
             this.EnemyMovementState = new HuntForTheOneRing.GameObjects.Enemies.EnemyMovementState.EnemyMovingLeft(this);
             this.EnemyConditionState.BeSpun();
         }
@@ -283,7 +283,7 @@ namespace HuntForTheOneRing.GameObjects.Enemies.EnemyConditionState {
     }
     class FlippedState : EnemyConditionState {
         public FlippedState(Enemy enemy) : base(enemy, EnemyConditionState.EnemyCondStates.Flipped) {
-            Game1.Instance.Level.GameObjectManager.UnregisterAfterTime(enemy, 1d);
+            Game1.Instance.Level.GameObjectManager.UnregisterAfterTime(enemy, EnemyUtility.EnemyTimer.DESPAWN_TIMER);
             this.Enemy.Flipped();
         }
     
@@ -362,14 +362,14 @@ namespace HuntForTheOneRing.GameObjects.Enemies.EnemyConditionState {
         }
         public override void Update(Microsoft.Xna.Framework.GameTime gameTime) {
             timeSinceDead += (float)gameTime.ElapsedGameTime.TotalSeconds;
-            if (timeSinceDead > 7f) {
+            if (timeSinceDead > EnemyUtility.EnemyTimer.RESPAWN_TIMER) {
                 TurnAlive();
             }
         }
     }
     class StompedOrc : StompedState {
         public StompedOrc(Enemy enemy) : base(enemy) {
-            Game1.Instance.Level.GameObjectManager.UnregisterAfterTime(enemy, 1d);
+            Game1.Instance.Level.GameObjectManager.UnregisterAfterTime(enemy, EnemyUtility.EnemyTimer.DESPAWN_TIMER);
         }
     
     }
@@ -384,14 +384,14 @@ namespace HuntForTheOneRing.GameObjects.Blocks {
     abstract class Block : BoundedGenericGameObject, HuntForTheOneRing.Interfaces.IBlock {
         private bool activated;
         public bool Hit {get;set;}
-        protected readonly Microsoft.Xna.Framework.Vector2 BUMP_STRENGTH = new Microsoft.Xna.Framework.Vector2(0f, -30f);
+        protected readonly Microsoft.Xna.Framework.Vector2 BUMP_STRENGTH = new Microsoft.Xna.Framework.Vector2(0f, -BlockUtility.BlockPhysics.BUMP_VALUE);
     
         protected Block(HuntForTheOneRing.Interfaces.ISprite sprite, Microsoft.Xna.Framework.Point position, Microsoft.Xna.Framework.Point hitboxSize, HuntForTheOneRing.Physics.IPhysicsManager physicsManager) : base(position.ToVector2(), hitboxSize, sprite, physicsManager) {
             CanFall = false;
             Hit = activated = false;
             BottomPositionBound = position.Y;
             PhysicsManager.SetYVelocityToZero();
-            BoundTop(position.Y - 16);
+            BoundTop(position.Y - BlockUtility.BlockPhysics.Y_BOUND_OFFSET);
         }
         public virtual void Bump() {
         }
@@ -400,7 +400,7 @@ namespace HuntForTheOneRing.GameObjects.Blocks {
                 activated = true;
                 PhysicsManager.ApplyForce(BUMP_STRENGTH);
                 Hit = true;
-                TimeHelper.Instance.DoActionAfterTime(TransformToUsedBlock, 0.3);
+                TimeHelper.Instance.DoActionAfterTime(TransformToUsedBlock, BlockUtility.BlockTimer.TRANSFORM_TIMER);
             }
         }
         public override void Update(Microsoft.Xna.Framework.GameTime gameTime) {
@@ -431,7 +431,7 @@ namespace HuntForTheOneRing.GameObjects.Blocks {
             if (!Hit) {
                 PhysicsManager.ApplyForce(BUMP_STRENGTH);
                 Hit = true;
-                TimeHelper.Instance.DoActionAfterTime(() => { Hit = false; }, 0.2);
+                TimeHelper.Instance.DoActionAfterTime(() => { Hit = false; }, BlockUtility.BlockTimer.HIT_TIMER);
             }
         }
         private void Break() {
@@ -462,13 +462,13 @@ namespace HuntForTheOneRing.GameObjects.Blocks {
             if (!activated) {
                 activated = true;
                 timeSinceActivated = 0f;
-            } else if (timeSinceActivated > 6f) {
+            } else if (timeSinceActivated > BlockUtility.BlockTimer.FISH_BRICK_BLOCK_ACTIVE_DURATION) {
                 TransformToUsedBlock();
             }
             if (!Hit) {
                 PhysicsManager.ApplyForce(BUMP_STRENGTH);
                 Hit = true;
-                TimeHelper.Instance.DoActionAfterTime(() => { Hit = false; }, 0.2);
+                TimeHelper.Instance.DoActionAfterTime(() => { Hit = false; }, BlockUtility.BlockTimer.HIT_TIMER);
             }
         }
         public override void Update(Microsoft.Xna.Framework.GameTime gameTime) {
@@ -492,7 +492,7 @@ namespace HuntForTheOneRing.GameObjects.Blocks {
     }
     class MiniBlock : Block {
         public MiniBlock(HuntForTheOneRing.Interfaces.ISprite sprite, Microsoft.Xna.Framework.Point position, Microsoft.Xna.Framework.Point hitboxSize, float speed) : base(sprite, position, hitboxSize, new HuntForTheOneRing.Physics.ConstantXVelocityPhysicsManager(speed)) {
-            Game1.Instance.Level.GameObjectManager.UnregisterAfterTime(this, 0.5);
+            Game1.Instance.Level.GameObjectManager.UnregisterAfterTime(this, BlockUtility.BlockTimer.DESPAWN_TIMER);
             PhysicsManager.ApplyForce(new Microsoft.Xna.Framework.Vector2(0f, -30f));
             PhysicsManager.SetXVelocityBounds(10f);
             CanFall = true;

@@ -36,7 +36,7 @@ namespace HuntForTheOneRing
             graphics = new GraphicsDeviceManager(this);
             Content.RootDirectory = "Content";
             IsFixedTimeStep = true;
-            TargetElapsedTime = TimeSpan.FromSeconds(30.0 / 900.0);
+            TargetElapsedTime = TimeSpan.FromSeconds(1.0 / GameConfig.PREFERRED_FPS);
 
             Levels = new Dictionary<string, ILevelManager>
             {

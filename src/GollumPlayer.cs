@@ -31,9 +31,9 @@ namespace HuntForTheOneRing.Players
             set
             {
                 fishCount = value;
-                while (fishCount >= 100)
+                while (fishCount >= PlayerConfig.FISH_NEEDED_FOR_1UP)
                 {
-                    fishCount -= 100;
+                    fishCount -= PlayerConfig.FISH_NEEDED_FOR_1UP;
                     Lives++;
                 }
             }
@@ -49,9 +49,9 @@ namespace HuntForTheOneRing.Players
         /// Implements the <see cref="IPlayer.ResetStats"/> method.
         public void ResetStats()
         {
-            Lives = 3;
-            Score = 0;
-            FishCount = 0;
+            Lives = PlayerConfig.STARTING_LIVES;
+            Score = PlayerConfig.STARTING_SCORE;
+            FishCount = PlayerConfig.STARTING_FISH;
         }
     }
 }

@@ -2,6 +2,7 @@ namespace HuntForTheOneRing.Commands
 {
     using Audio;
     using Factories;
+    using GameObjects.Items;
     using Interfaces;
     using Microsoft.Xna.Framework;
 
@@ -38,12 +39,12 @@ namespace HuntForTheOneRing.Commands
         {
             if (gollum.GetYVelocity() < 0)
             {
-                Vector2 fishPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - 18);
+                Vector2 fishPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - ItemUtility.ItemPosition.SPAWN_POS_OFFSET);
                 var fish = ItemFactory.Instance.CreateAnimatedFish(fishPosition.ToPoint());
                 Game1.Instance.Level.GameObjectManager.Register(fish);
 
                 var player = Game1.Instance.Players[PlayerIndex.One];
-                new IncreasePlayerScore(200, player, false).Execute();
+                new IncreasePlayerScore(ItemUtility.ItemScoring.FISH_SCORE, player, false).Execute();
                 player.FishCount += 1;
                 AudioManager.Instance.PlayBark("collectcoin");
 

@@ -4,6 +4,7 @@ namespace HuntForTheOneRing.Commands
     using Microsoft.Xna.Framework;
     using Factories;
     using Audio;
+    using GameObjects.Items;
 
     internal class GollumCollidePowerUpHiddenBlockTop : ICommand
     {
@@ -28,7 +29,7 @@ namespace HuntForTheOneRing.Commands
                 gollum.BoundTop(blockBottomPositionY);
                 gollum.Halt();
 
-                Vector2 powerUpPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - 24);
+                Vector2 powerUpPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - ItemUtility.ItemPosition.PUP_SPAWN_OFFSET);
                 var item = ItemFactory.Instance.CreateRation(powerUpPosition.ToPoint());
                 Game1.Instance.Level.GameObjectManager.Register(item);
 

@@ -2,6 +2,7 @@ namespace HuntForTheOneRing.Commands
 {
     using Audio;
     using Factories;
+    using GameObjects.Items;
     using Interfaces;
     using Microsoft.Xna.Framework;
 
@@ -39,7 +40,7 @@ namespace HuntForTheOneRing.Commands
             if (gollum.GetYVelocity() < 0)
             {
                 AudioManager.Instance.PlayBark("bump");
-                Vector2 ringPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - 18);
+                Vector2 ringPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - ItemUtility.ItemPosition.SPAWN_POS_OFFSET);
                 var ring = ItemFactory.Instance.CreateRing(ringPosition.ToPoint());
                 Game1.Instance.Level.GameObjectManager.Register(ring);
 

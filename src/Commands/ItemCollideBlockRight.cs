@@ -1,5 +1,6 @@
 namespace HuntForTheOneRing.Commands
 {
+    using GameObjects.Items;
     using Interfaces;
     using Microsoft.Xna.Framework;
 
@@ -37,7 +38,7 @@ namespace HuntForTheOneRing.Commands
             if (block.Hitbox.Y > item.Hitbox.Y)
             {
                 var intersected = Rectangle.Intersect(block.Hitbox, item.Hitbox);
-                if (intersected.Size.Y <= 2)
+                if (intersected.Size.Y <= ItemUtility.ItemPosition.INTERSECT_CHECK)
                 {
                     return;
                 }

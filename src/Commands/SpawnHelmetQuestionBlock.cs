@@ -1,6 +1,7 @@
 namespace HuntForTheOneRing.Commands
 {
     using Factories;
+    using GameObjects.Items;
     using Interfaces;
     using Microsoft.Xna.Framework;
     using HuntForTheOneRing.Audio;
@@ -44,7 +45,7 @@ namespace HuntForTheOneRing.Commands
             gollum.BoundTop(blockBottomPositionY);
             gollum.Halt();
 
-            Vector2 powerUpPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - 18);
+            Vector2 powerUpPosition = new Vector2(block.Hitbox.X, block.Hitbox.Y - ItemUtility.ItemPosition.SPAWN_POS_OFFSET);
             var item = ItemFactory.Instance.CreateHelmet(powerUpPosition.ToPoint());
             Game1.Instance.Level.GameObjectManager.Register(item);
 

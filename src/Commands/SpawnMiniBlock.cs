@@ -1,6 +1,7 @@
 namespace HuntForTheOneRing.Commands
 {
     using Factories;
+    using GameObjects.Blocks;
     using Interfaces;
     using Microsoft.Xna.Framework;
 
@@ -30,10 +31,10 @@ namespace HuntForTheOneRing.Commands
         {
             Vector2 blockPosition = block.Position;
 
-            IBlock qbRight = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), 1f);
-            IBlock qbSuperRight = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), 2f);
-            IBlock qbLeft = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), -1f);
-            IBlock qbSuperLeft = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), -2f);
+            IBlock qbRight = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), BlockUtility.BlockPhysics.NEARBY_MINIS);
+            IBlock qbSuperRight = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), BlockUtility.BlockPhysics.FAR_AWAY_MINIS);
+            IBlock qbLeft = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), -BlockUtility.BlockPhysics.NEARBY_MINIS);
+            IBlock qbSuperLeft = BlockFactory.Instance.CreateMiniBlock(blockPosition.ToPoint(), -BlockUtility.BlockPhysics.FAR_AWAY_MINIS);
 
             Game1.Instance.Level.GameObjectManager.Register(qbRight);
             Game1.Instance.Level.GameObjectManager.Register(qbSuperRight);

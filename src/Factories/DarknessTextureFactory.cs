@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework;
 using System;
+using HuntForTheOneRing.Content;
 using HuntForTheOneRing.Interfaces;
 using System.Collections.Generic;
 
@@ -20,7 +21,7 @@ namespace HuntForTheOneRing.Factories {
         private DarknessTextureFactory() {
             FactoryID = "darknessfactory";
             List<string> texIDs = new List<string>();
-            for( int i = 0; i <= 19; i++) {
+            for( int i = 0; i <= FileKey.DARKNESS_TEXTURE_COUNT; i++) {
                 texIDs.Add("transparency" + i);
             }
             TextureIDs = texIDs.ToArray();
@@ -39,7 +40,7 @@ namespace HuntForTheOneRing.Factories {
         }
 
         public void LinkTextures(IDictionary<string, ITextureManager> idTextureMappings) {
-            for (int i = 0; i <= 19; i ++) {
+            for (int i = 0; i <= FileKey.DARKNESS_TEXTURE_COUNT; i ++) {
                 textures[i] = idTextureMappings["transparency" + i];
             }
         }

@@ -35,12 +35,12 @@ namespace HuntForTheOneRing.Factories
         public IEnemy CreateRisingGhost(Point position)
         {
             RisenGhosts++;
-            return new Ghost(new CenterAlignedSprite(), position, new Vector2(0, -1), false);
+            return new Ghost(new CenterAlignedSprite(), position, new Vector2(0, EnemyUtility.Ghosts.RISE_SPEED), false);
         }
 
         public static IEnemy CreateAttackingGhost(Point position, Vector2 velocity)
         {
-            return new Ghost(new CenterAlignedSprite(), position, velocity, true, 5);
+            return new Ghost(new CenterAlignedSprite(), position, velocity, true, EnemyUtility.Ghosts.DESPAWN_TIME);
         }
 
         public static IEnemy CreateSmartGoblin(Point position)

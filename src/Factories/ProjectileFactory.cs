@@ -30,14 +30,14 @@ namespace HuntForTheOneRing.Factories
         public void CreateRightRockProjectile(Point position)
         {
             IProjectile proj = new RockProjectile(new CenterAlignedSprite(textureMappings[Projectiles.Rock.ToString()]),
-                position, hitboxSizeMappings[Projectiles.Rock.ToString()], new ConstantXVelocityPhysicsManager(2));
+                position, hitboxSizeMappings[Projectiles.Rock.ToString()], new ConstantXVelocityPhysicsManager(ProjectileHelper.ROCK_VELOCITY));
             Game1.Instance.Level.GameObjectManager.Register(proj);
         }        
         
         public void CreateLeftRockProjectile(Point position)
         {
             IProjectile proj = new RockProjectile(new CenterAlignedSprite(textureMappings[Projectiles.Rock.ToString()]),
-                position, hitboxSizeMappings[Projectiles.Rock.ToString()], new ConstantXVelocityPhysicsManager(-2));
+                position, hitboxSizeMappings[Projectiles.Rock.ToString()], new ConstantXVelocityPhysicsManager(-ProjectileHelper.ROCK_VELOCITY));
             Game1.Instance.Level.GameObjectManager.Register(proj);
         }
 

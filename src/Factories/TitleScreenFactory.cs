@@ -15,9 +15,9 @@ namespace HuntForTheOneRing.Factories {
 
         public void LoadContent(ContentManager content) {
             Texture2D source = content.Load<Texture2D>("TitleScreen");
-            UnselectedButton = CreateManager(source, TitleScreenHelper.UnselectedButton.BOUNDS, 1, 1, false);
-            SelectedButton = CreateManager(source, TitleScreenHelper.SelectedButton.BOUNDS, 1, 1, false);
-            Backgrounds = CreateManager(source, TitleScreenHelper.Backgrounds.BOUNDS, 2, 2, false);
+            UnselectedButton = CreateManager(source, TitleScreenHelper.UnselectedButton.BOUNDS, TitleScreenHelper.UnselectedButton.COL, TitleScreenHelper.UnselectedButton.ROW, false);
+            SelectedButton = CreateManager(source, TitleScreenHelper.SelectedButton.BOUNDS, TitleScreenHelper.SelectedButton.COL, TitleScreenHelper.SelectedButton.ROW, false);
+            Backgrounds = CreateManager(source, TitleScreenHelper.Backgrounds.BOUNDS, TitleScreenHelper.Backgrounds.COL, TitleScreenHelper.Backgrounds.ROW, false);
         }
     }
 }

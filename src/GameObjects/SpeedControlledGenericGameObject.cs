@@ -11,7 +11,7 @@ namespace HuntForTheOneRing.GameObjects
         protected bool SpeedControlledDrawSpeed;
         private float updateTextureTimer;
         
-        private float timeTillUpdate = 1 / 8f; // seconds till texture update; do this with 8 FPS,
+        private float timeTillUpdate = GameObjectHelper.DEFAULT_DRAW_TIME; // seconds till texture update; do this with 8 FPS,
         // to show the rotation nicely. Otherwise the rotation will move waaaay too fast in my experience.
 
         protected SpeedControlledGenericGameObject(Vector2 position, Point hitboxSize, ISprite sprite, IPhysicsManager physicsManager)
@@ -33,9 +33,9 @@ namespace HuntForTheOneRing.GameObjects
             if (SpeedControlledDrawSpeed)
             {
                 // speed factor is kept between 0.01 and 10
-                float speedFactor = MathHelper.Clamp(Math.Abs(PhysicsManager.Velocity.X), 0.01f, 10);
+                float speedFactor = MathHelper.Clamp(Math.Abs(PhysicsManager.Velocity.X), GameObjectHelper.LOW_DRAW_TIMER_BOUND, GameObjectHelper.HIGH_DRAW_TIMER_BOUND);
                 // 0.01f is an arbitary really-small number to prevent DIV BY 0 errors
-                timeTillUpdate = 2 * timeTillUpdate / speedFactor;
+                timeTillUpdate = GameObjectHelper.SPEED_CONTROL_MODIFIER * timeTillUpdate / speedFactor;
                 //2 * (1/8) = 1/4, so texture is updated slower at almost-still speeds
             }
 
@@ -53,7 +53,7 @@ namespace HuntForTheOneRing.GameObjects
                 ResetPositionBounds();
             }
             // reset to what it was for slow moving things
-            timeTillUpdate = 1 / 8f;
+            timeTillUpdate = GameObjectHelper.DEFAULT_DRAW_TIME;
         }
     }
 }

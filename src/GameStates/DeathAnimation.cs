@@ -9,10 +9,10 @@ namespace HuntForTheOneRing.GameStates
         {
             TimeHelper.Instance.DoActionAfterTime(() =>
             {
-                Game1.Instance.gameState = Game1.Instance.Players[PlayerIndex.One].Lives > 1 ? (IGameState)new DeathScreen(--Game1.Instance.Players[PlayerIndex.One].Lives) : new GameOver();
-            } , 1.6f);
+                Game1.Instance.gameState = Game1.Instance.Players[PlayerIndex.One].Lives > GameStateUtility.GollumData.MIN_LIVES ? (IGameState)new DeathScreen(--Game1.Instance.Players[PlayerIndex.One].Lives) : new GameOver();
+            } , GameStateUtility.CutsceneTimer.DYING_TIME);
 
-            Gollum.ForceYPosition(Gollum.Hitbox.Top - 16);
+            Gollum.ForceYPosition(Gollum.Hitbox.Top - GameStateUtility.PositionData.SHIFT_VALUE);
         }
 
         public override void Update(GameTime gameTime)

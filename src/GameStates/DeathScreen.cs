@@ -11,7 +11,7 @@ namespace HuntForTheOneRing.GameStates
 {
     class DeathScreen : GameState
     {
-        private readonly Vector2 MID_HEADER = new Vector2(300, 140); //X and Y coordinates for the header graphic for the screen
+        private readonly Vector2 MID_HEADER = new Vector2(GameStateUtility.PositionData.GOLLUM_X, GameStateUtility.PositionData.GOLLUM_Y); //X and Y coordinates for the header graphic for the screen
 
         private ISprite gollum;
         private IHud hud;
@@ -19,7 +19,7 @@ namespace HuntForTheOneRing.GameStates
         //takes as argument the number of lives remaining to pass to the hud component
         public DeathScreen(int Lives) : base(Color.Black)
         {
-            TimeHelper.Instance.DoActionAfterTime(Reset, 2);
+            TimeHelper.Instance.DoActionAfterTime(Reset, GameStateUtility.CutsceneTimer.DEATH_SCREEN_TIME);
             gollum = new BottomCenterAlignedSprite(GollumManagerFactory.Instance.GetTexture("Small", "RightIdle"));
             ReinitializeHud(Lives);
             Controllers = new IController[] {}; //initial value set to clear out any weirdness hanging around
@@ -54,11 +54,11 @@ namespace HuntForTheOneRing.GameStates
             string lifeCount = $"X {lives:D2}";
 
             hud = new Hud(Level.Camera);
-            hud.AddComponent(new HudFishTally(StateFont, new Point((int)(0.3125f * viewX), 10), Game1.Instance.Players[PlayerIndex.One]));
-            hud.AddComponent(new HudPlayerScore(StateFont, new Point((int)(0.0625f * viewX), 10), Game1.Instance.Players[PlayerIndex.One])); //31.25% and 6.25% are percentages of the screen width needed to center this
-            hud.AddComponent(new HudLevel(StateFont, new Point((int)(0.5625f * viewX), 10)));
-            hud.AddComponent(new HudCenteredText(StateFont, 120, lifeCount, Level.Camera.ViewportSize)); //here we're using HudCenteredText since it is centered on the x
-            hud.AddComponent(new HudCenteredText(StateFont, 60, Game1.Instance.Level.Name, Level.Camera.ViewportSize)); //also centered on the x
+            hud.AddComponent(new HudFishTally(StateFont, new Point((int)(HudHelper.TALLY_POS * viewX), HudHelper.Y_MARGIN), Game1.Instance.Players[PlayerIndex.One]));
+            hud.AddComponent(new HudPlayerScore(StateFont, new Point((int)(HudHelper.SCORE_POS * viewX), HudHelper.Y_MARGIN), Game1.Instance.Players[PlayerIndex.One])); //31.25% and 6.25% are percentages of the screen width needed to center this
+            hud.AddComponent(new HudLevel(StateFont, new Point((int)(HudHelper.LEVEL_NAME_POS * viewX), HudHelper.Y_MARGIN)));
+            hud.AddComponent(new HudCenteredText(StateFont, GameStateUtility.PositionData.REMAINING_LIFE_HEIGHT, lifeCount, Level.Camera.ViewportSize)); //here we're using HudCenteredText since it is centered on the x
+            hud.AddComponent(new HudCenteredText(StateFont, GameStateUtility.PositionData.DEATH_SCREEN_LEVEL_NAME_HEIGHT, Game1.Instance.Level.Name, Level.Camera.ViewportSize)); //also centered on the x
         }
     }
 }

@@ -37,7 +37,7 @@ namespace HuntForTheOneRing.GameStates
         public override void Update(GameTime gameTime)
         {
             if(Gollum.Hitbox.Top < position)
-                Gollum.ForceYPosition(Gollum.Position.Y + 0.5f);
+                Gollum.ForceYPosition(Gollum.Position.Y + GameStateUtility.GollumData.GOLLUM_MOVE_VALUE);
             else
             {
                 Gollum.Reset();

@@ -2,6 +2,7 @@ using HuntForTheOneRing.Controllers;
 using HuntForTheOneRing.HeadsUpDisplay;
 using HuntForTheOneRing.HeadsUpDisplay.HudComponents;
 using HuntForTheOneRing.Interfaces;
+using HuntForTheOneRing.Players;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -15,16 +16,16 @@ namespace HuntForTheOneRing.GameStates
         {
             IPlayer player = Game1.Instance.Players[PlayerIndex.One];
             player.Gollum.Reset();
-            player.Lives = 3;
-            player.Score = 0;
-            player.FishCount = 0;
+            player.Lives = PlayerConfig.STARTING_LIVES;
+            player.Score = PlayerConfig.STARTING_SCORE;
+            player.FishCount = PlayerConfig.STARTING_FISH;
 
             var levelNameDisplayed = string.Join(" ", System.Array.FindAll(Level.Name.Split(), obj => obj.Length > 0));
 
             hud = new Hud(Level.Camera);
-            hud.AddComponent(new HudCenteredText(StateFont, 60, "The End", Level.Camera.ViewportSize, 1.5f));
-            hud.AddComponent(new HudCenteredText(StateFont, 140, "Press ESCAPE to quit", Level.Camera.ViewportSize, 0.8f));
-            hud.AddComponent(new HudCenteredText(StateFont, 170, levelNameDisplayed, Level.Camera.ViewportSize, 0.8f));
+            hud.AddComponent(new HudCenteredText(StateFont, GameStateUtility.PositionData.GAME_OVER_OR_WON_Y, "The End", Level.Camera.ViewportSize, GameStateUtility.StringData.LARGE_SCALE));
+            hud.AddComponent(new HudCenteredText(StateFont, GameStateUtility.PositionData.RETRY_OR_QUIT_Y, "Press ESCAPE to quit", Level.Camera.ViewportSize, GameStateUtility.StringData.SMALL_SCALE));
+            hud.AddComponent(new HudCenteredText(StateFont, GameStateUtility.PositionData.LEVEL_NAME_Y, levelNameDisplayed, Level.Camera.ViewportSize, GameStateUtility.StringData.SMALL_SCALE));
 
             Controllers = new IController[]
             {

@@ -3,6 +3,7 @@ using HuntForTheOneRing.Controllers;
 using HuntForTheOneRing.HeadsUpDisplay;
 using HuntForTheOneRing.HeadsUpDisplay.HudComponents;
 using HuntForTheOneRing.Interfaces;
+using HuntForTheOneRing.Players;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -13,16 +14,16 @@ namespace HuntForTheOneRing.GameStates
         private readonly IHud hud;
         public GameOver() : base(Color.Black)
         {
-            TimeHelper.Instance.DoActionAfterTime(SoundTrigger, 1.5);
+            TimeHelper.Instance.DoActionAfterTime(SoundTrigger, GameStateUtility.CutsceneTimer.SOUND_TRIGGER);
 
             var player = Game1.Instance.Players[PlayerIndex.One];
-            player.Lives = 3;
-            player.Score = 0;
-            player.FishCount = 0;
+            player.Lives = PlayerConfig.STARTING_LIVES;
+            player.Score = PlayerConfig.STARTING_SCORE;
+            player.FishCount = PlayerConfig.STARTING_FISH;
 
             hud = new Hud(Level.Camera);
-            hud.AddComponent(new HudCenteredText(StateFont, 60, "GAME OVER", Level.Camera.ViewportSize, 1.5f));
-            hud.AddComponent(new HudCenteredText(StateFont, 140, "Press ESCAPE to retry", Level.Camera.ViewportSize, 0.8f));
+            hud.AddComponent(new HudCenteredText(StateFont, GameStateUtility.PositionData.GAME_OVER_OR_WON_Y, "GAME OVER", Level.Camera.ViewportSize, GameStateUtility.StringData.LARGE_SCALE));
+            hud.AddComponent(new HudCenteredText(StateFont, GameStateUtility.PositionData.RETRY_OR_QUIT_Y, "Press ESCAPE to retry", Level.Camera.ViewportSize, GameStateUtility.StringData.SMALL_SCALE));
             Controllers = new[]
             {
                 (IController)new GameOverKeyboardController()

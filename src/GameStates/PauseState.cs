@@ -25,7 +25,7 @@ namespace HuntForTheOneRing.GameStates
             hud = new Hud(Level.Camera);
 
             hud.AddComponent(exitButton);
-            hud.AddComponent(new HudCenteredText(StateFont, 80, "PAUSED", Level.Camera.ViewportSize, 1.0f));
+            hud.AddComponent(new HudCenteredText(StateFont, GameStateUtility.PositionData.PAUSE_TEXT_HEIGHT, "PAUSED", Level.Camera.ViewportSize, 1.0f));
             Controllers = new IController[]
             {
                 new KeyboardPauseController(state, exitButton.Press),

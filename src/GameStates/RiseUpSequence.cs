@@ -21,7 +21,7 @@ namespace HuntForTheOneRing.GameStates
         {
             if (Gollum.Hitbox.Bottom > position)
             {
-                Gollum.ForceYPosition(Gollum.Position.Y - 0.5f);
+                Gollum.ForceYPosition(Gollum.Position.Y - GameStateUtility.GollumData.GOLLUM_MOVE_VALUE);
             }
             else
             {

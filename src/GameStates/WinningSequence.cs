@@ -34,9 +34,9 @@ namespace HuntForTheOneRing.GameStates
             // stops background music that catches up while util updates.
             AudioManager.PauseBackground();
 
-            if (Gollum.Hitbox.Bottom < flagPole.Hitbox.Bottom + 8)
+            if (Gollum.Hitbox.Bottom < flagPole.Hitbox.Bottom + GameStateUtility.PositionData.FLAG_SHIFT_VALUE)
             {
-                Gollum.ForceYPosition(Gollum.Position.Y + 2);
+                Gollum.ForceYPosition(Gollum.Position.Y + GameStateUtility.GollumData.GOLLUM_SHIFT);
             }
             if (flagObject.Hitbox.Bottom < flagPole.Hitbox.Bottom)
             {
@@ -45,10 +45,10 @@ namespace HuntForTheOneRing.GameStates
             else if (Game1.Instance.Level.TimeLeft > 0)
             {
                 flagObject.Freeze();
-                new IncreasePlayerScore(250, Game1.Instance.Players[PlayerIndex.One]).Execute();
+                new IncreasePlayerScore(GameStateUtility.Score.TIMER_SCORE, Game1.Instance.Players[PlayerIndex.One]).Execute();
                 // play coin sound
                 AudioManager.Instance.PlayBark("collectcoin");
-                Game1.Instance.Level.TimeLeft -= 5;
+                Game1.Instance.Level.TimeLeft -= GameStateUtility.CutsceneTimer.FLAG_TIMER_INC;
             }
             else if (!firedStageClear)
             {

@@ -91,7 +91,7 @@ namespace HuntForTheOneRing.Levels
 			}
 			set
 			{
-				timeLeft = MathHelper.Clamp((float) value, 0.0f, 400.0f);
+				timeLeft = MathHelper.Clamp((float) value, 0.0f, HudHelper.TOTAL_TIME);
 			}
 		}
 
@@ -147,7 +147,7 @@ namespace HuntForTheOneRing.Levels
 			IsComplete = false;
 
 			HurryMode = false;
-			TimeLeft = 400.0;
+			TimeLeft = HudHelper.TOTAL_TIME;
 
 			AudioManager.Instance.PlayBackground("maintheme");
 		}
@@ -198,17 +198,17 @@ namespace HuntForTheOneRing.Levels
 			Hud hud = new Hud(camera);
 			float viewWidth = camera.ViewportSize.X;
 
-			hud.AddComponent(new HudFishTally(font, new Point((int) (viewWidth * .3125f), 10), player));
-			hud.AddComponent(new HudTimer(font, new Point((int) (viewWidth * .8125f), 10), () => TimeLeft));
-			hud.AddComponent(new HudPlayerScore(font, new Point((int) (viewWidth * .0625f), 10), player));
-			hud.AddComponent(new HudLevel(font, new Point((int) (viewWidth * .5625f), 10)));
+			hud.AddComponent(new HudFishTally(font, new Point((int) (viewWidth * HudHelper.TALLY_POS), HudHelper.Y_MARGIN), player));
+			hud.AddComponent(new HudTimer(font, new Point((int) (viewWidth * HudHelper.TIMER_POS), HudHelper.Y_MARGIN), () => TimeLeft));
+			hud.AddComponent(new HudPlayerScore(font, new Point((int) (viewWidth * HudHelper.SCORE_POS), HudHelper.Y_MARGIN), player));
+			hud.AddComponent(new HudLevel(font, new Point((int) (viewWidth * HudHelper.LEVEL_NAME_POS), HudHelper.Y_MARGIN)));
 
 			return hud;
 		}
 
 		private void CheckTime()
 		{
-			if (!HurryMode && timeLeft < 100.0)
+			if (!HurryMode && timeLeft < HudHelper.HURRY_TIME)
 			{
 				HurryMode = true;
 				AudioManager.Instance.SwitchToHurryBackground();

@@ -61,7 +61,7 @@ namespace HuntForTheOneRing.Lights
 				float radiusYSquared = radiusY * radiusY;
 				int lightX = (int) light.Position.X - lightOffset.X;
 				int lightY = (int) light.Position.Y - lightOffset.Y;
-				float lightStrength = 100.0f * light.LightStrength;
+				float lightStrength = LightHelper.LIGHT_STRENGTH_PERCENTILE_MULTIPLIER * light.LightStrength;
 
 				for (int x = -radiusX; x < radiusX; x++)
 				{

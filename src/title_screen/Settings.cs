@@ -68,7 +68,7 @@ namespace HuntForTheOneRing.TitleScreen
             returnToTitleScreen = new LambdaCommand(ReturnToTitleScreen);
             currentHudElement = 0;
             keyChangeRequest = TitleScreenHelper.KEY_CHANGE_DEFAULT;
-            volume = (int) Math.Ceiling(GameSounds.VOLUME * TitleScreenHelper.INDEXABLE_VOLUMES / 0.2f);
+            volume = (int) Math.Ceiling(GameSounds.VOLUME * TitleScreenHelper.INDEXABLE_VOLUMES / GameSounds.MAX_VOLUME);
             screenSizeIndex = graphicsDeviceManager.PreferredBackBufferWidth / (TitleScreenHelper.ASPECT_RATIO_WIDTH * TitleScreenHelper.SCREEN_SIZES[0]) - 1;
             previouslyPressedKeys = Keyboard.GetState().GetPressedKeys();
 
@@ -239,7 +239,7 @@ namespace HuntForTheOneRing.TitleScreen
             graphicsDeviceManager.PreferredBackBufferHeight = TitleScreenHelper.ASPECT_RATIO_HEIGHT * TitleScreenHelper.SCREEN_SIZES[screenSizeIndex];
             graphicsDeviceManager.ApplyChanges();
 
-            GameSounds.VOLUME = Volume * 0.20f / TitleScreenHelper.INDEXABLE_VOLUMES;
+            GameSounds.VOLUME = Volume * GameSounds.MAX_VOLUME / TitleScreenHelper.INDEXABLE_VOLUMES;
             AudioManager.SetVolume(GameSounds.VOLUME);
         }
     }

@@ -49,7 +49,7 @@ namespace HuntForTheOneRing.TitleScreen
 
         private void BuildUI(SpriteFont font, ContentManager content, GraphicsDeviceManager graphicsDeviceManager)
         {
-            UI.AddComponent(new HudCenteredText(font, 4, "Hunt for the One Ring", ViewportSize, 1));
+            UI.AddComponent(new HudCenteredText(font, TitleScreenHelper.TITLE_HEIGHT, "Hunt for the One Ring", ViewportSize, 1));
 
             Tuple<string, ICommand>[] commands =
             {

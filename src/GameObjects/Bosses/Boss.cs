@@ -62,8 +62,8 @@ namespace HuntForTheOneRing.GameObjects.Bosses
         public void Move()
         {
 
-            PhysicsManager = this.BossMovementState.IsLookingRight() ? new ConstantXVelocityPhysicsManager(1) :
-                new ConstantXVelocityPhysicsManager(-1);
+            PhysicsManager = this.BossMovementState.IsLookingRight() ? new ConstantXVelocityPhysicsManager(BossUtility.BossPhysics.STANDARD_SPEED) :
+                new ConstantXVelocityPhysicsManager(-BossUtility.BossPhysics.STANDARD_SPEED);
 
             this.BossMovementState.Move();
         }
@@ -111,7 +111,7 @@ namespace HuntForTheOneRing.GameObjects.Bosses
 
     class GoblinKing : Boss
     {
-        private Point obstacleLocation = new Point(290, 20);
+        private Point obstacleLocation = new Point(BossUtility.BossData.OBSTACLE_X_LOCATION, BossUtility.BossData.OBSTACLE_Y_LOCATION);
 
         public GoblinKing(ISprite sprite, Point position) : base(sprite, position, BossManagerFactory.Instance.GetGoblinKingHitboxSize,
             BossManagerFactory.Instance.GetGoblinKingTexture)

@@ -14,7 +14,7 @@ namespace HuntForTheOneRing.GameObjects.Enemies
         {
             this.EnemyMovementState = new EnemyMovingLeft(this);
             this.EnemyConditionState = new ObstacleState(this);
-            PhysicsManager.SetYVelocityBounds(6f);
+            PhysicsManager.SetYVelocityBounds(EnemyUtility.EnemyPhysics.Y_SPEED_LIMIT);
         }
     }
 }

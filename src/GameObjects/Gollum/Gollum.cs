@@ -41,9 +41,9 @@ namespace HuntForTheOneRing.GameObjects.Gollum
         public bool IsGrounded { get; set; }
         public PlayerIndex PlayerIndex{ get; private set; }
         public int KillStreak { get; set; }
-        float shootTimer = 1;
-        private float jumpAmount = 3.5f;
-        float invincibilityTimer = 5;
+        float shootTimer = GollumSettings.SHOOT_DELAY;
+        private float jumpAmount = GollumSettings.HELD_JUMP_FORCE;
+        float invincibilityTimer = GollumSettings.INVINCIBILITY_TIME;
         float sprintModifier;
         bool isSprinting;
 
@@ -54,8 +54,8 @@ namespace HuntForTheOneRing.GameObjects.Gollum
             movementState = new RightIdleGollumState(this);
             UpdateHitBox();
             UpdateSprite();
-            PhysicsManager.SetXVelocityBounds(2.5f);
-            PhysicsManager.SetYVelocityBounds(7f);
+            PhysicsManager.SetXVelocityBounds(GollumSettings.X_VELOCITY_BOUND);
+            PhysicsManager.SetYVelocityBounds(GollumSettings.Y_VELOCITY_BOUND);
             
             IsDowngrading = false;
             isSprinting = false;
@@ -69,23 +69,23 @@ namespace HuntForTheOneRing.GameObjects.Gollum
 
         public void MoveRight()
         {
-            PhysicsManager.ApplyForce(new Vector2(sprintModifier*1, 0));
+            PhysicsManager.ApplyForce(new Vector2(sprintModifier*GollumSettings.GOLLUM_MOVEMENT_FORCE, 0));
         }
 
         public void MoveLeft()
         {
-            PhysicsManager.ApplyForce(new Vector2(sprintModifier * -1, 0));
+            PhysicsManager.ApplyForce(new Vector2(sprintModifier * -GollumSettings.GOLLUM_MOVEMENT_FORCE, 0));
         }
 
         public void MoveUp() 
         {
             PhysicsManager.ApplyForce(new Vector2(0, -jumpAmount));
-            jumpAmount = MathHelper.Clamp(0.6f * jumpAmount, 0, 1000);
+            jumpAmount = MathHelper.Clamp(GollumSettings.JUMP_MODIFIER * jumpAmount, 0, GollumSettings.JUMP_BOUND);
         }
 
         public void Sprint()
         { 
-            sprintModifier = MathHelper.Clamp(sprintModifier + 0.6f, 1, 1.3f);
+            sprintModifier = MathHelper.Clamp(sprintModifier + GollumSettings.ADDED_SPRINT, 1, GollumSettings.FULL_SPRINT);
             isSprinting = true; 
         }
 
@@ -126,7 +126,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum
             if (shootTimer < 0)
             {
                 MovementState.Shoot();
-                shootTimer = 1f;
+                shootTimer = GollumSettings.SHOOT_DELAY;
             }
         }
 
@@ -158,29 +158,29 @@ namespace HuntForTheOneRing.GameObjects.Gollum
                 if (invincibilityTimer < 0)
                 {
                     IsDowngrading = false;
-                    invincibilityTimer = 5;
+                    invincibilityTimer = GollumSettings.INVINCIBILITY_TIME;
                 }
             }
             if (IsGrounded)
             {
-                jumpAmount = 3.5f;
+                jumpAmount = GollumSettings.HELD_JUMP_FORCE;
             }
             if (isSprinting)
             {
-                PhysicsManager.SetXVelocityBounds(2.5f + sprintModifier);
+                PhysicsManager.SetXVelocityBounds(GollumSettings.X_VELOCITY_BOUND + sprintModifier);
             }
             else
             {
-                PhysicsManager.SetXVelocityBounds(2.5f);
+                PhysicsManager.SetXVelocityBounds(GollumSettings.X_VELOCITY_BOUND);
             }
-            if (Position.Y - previousPosition.Y > 1.6f)
+            if (Position.Y - previousPosition.Y > GollumSettings.FALLING_CHECK)
             {
                 IsGrounded = false;
             }
             SpeedControlledDrawSpeed = !ConditionState.IsInTransition();
             shootTimer -= (float)gameTime.ElapsedGameTime.TotalSeconds;
-            sprintModifier = MathHelper.Clamp(sprintModifier - 0.05f, 1, 1.3f);
-            PhysicsManager.SetXDrag(0.2f / sprintModifier);
+            sprintModifier = MathHelper.Clamp(sprintModifier - GollumSettings.SPRINT_MODIFIER_OFFSET, 1, GollumSettings.FULL_SPRINT);
+            PhysicsManager.SetXDrag(GollumSettings.MAX_X_DRAG / sprintModifier);
             previousPosition = Position;
             isSprinting = false;
             base.Update(gameTime);
@@ -201,8 +201,8 @@ namespace HuntForTheOneRing.GameObjects.Gollum
         public void Reset()
         {
             PhysicsManager = new GollumPhysicsManager();
-            PhysicsManager.SetXVelocityBounds(2.5f);
-            PhysicsManager.SetYVelocityBounds(7f);
+            PhysicsManager.SetXVelocityBounds(GollumSettings.X_VELOCITY_BOUND);
+            PhysicsManager.SetYVelocityBounds(GollumSettings.Y_VELOCITY_BOUND);
         }
 
         public void InstaKill()

@@ -11,7 +11,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum
         public RockProjectile(Interfaces.ISprite sprite, Point position, Point hitboxSize, IPhysicsManager physicsManager) : base(sprite, position, hitboxSize, physicsManager)
         {
             AudioManager.Instance.PlayBark("fireball");
-            physicsManager.SetYVelocityBounds(3);
+            physicsManager.SetYVelocityBounds(ProjectileHelper.ROCK_VELOCITY_BOUND);
         }
     }
 }

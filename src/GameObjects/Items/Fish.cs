@@ -14,8 +14,8 @@ namespace HuntForTheOneRing.GameObjects.Items
 
         public override void Pickup()
         {
-            new IncreasePlayerScore(200, Game1.Instance.Players[0], false).Execute();
-            Game1.Instance.Players[0].FishCount += 1;
+            new IncreasePlayerScore(ItemUtility.ItemScoring.FISH_SCORE, Game1.Instance.Players[PlayerIndex.One], false).Execute();
+            Game1.Instance.Players[PlayerIndex.One].FishCount += 1;
             AudioManager.Instance.PlayBark("collectcoin");
             base.Pickup();
         }

@@ -15,7 +15,7 @@ namespace HuntForTheOneRing.GameObjects.Items
             base(position.ToVector2(), hitboxSize, sprite, physicsManager)
         {
             Bounced = false;
-            light = new FollowingLightSource(() => Hitbox.Center.ToVector2(), Size.ToVector2(), 1);
+            light = new FollowingLightSource(() => Hitbox.Center.ToVector2(), Size.ToVector2(), LightHelper.Item.LIGHT_STRENGTH);
             Game1.Instance.Level.LightSourceManager.Register(light);
         }
         public virtual void Pickup()

@@ -8,14 +8,14 @@ namespace HuntForTheOneRing.GameObjects.Items
 {
     class Helmet : GenericItem
     {
-        public Helmet(ISprite sprite, Point position, Point hitboxSize) : base(sprite, position, hitboxSize, new Physics.ConstantXVelocityPhysicsManager(2f))
+        public Helmet(ISprite sprite, Point position, Point hitboxSize) : base(sprite, position, hitboxSize, new Physics.ConstantXVelocityPhysicsManager(ItemUtility.ItemPhysics.FAST_SPEED))
         {
             AudioManager.Instance.PlayBark("powerupappears");
         }
 
         public override void Pickup()
         {
-            new IncreasePlayerScore(1000, Game1.Instance.Players[0]).Execute();
+            new IncreasePlayerScore(ItemUtility.ItemScoring.POWERUP_SCORE, Game1.Instance.Players[PlayerIndex.One]).Execute();
             base.Pickup();
         }
     }

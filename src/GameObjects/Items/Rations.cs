@@ -9,7 +9,7 @@ namespace HuntForTheOneRing.GameObjects.Items
     internal class Rations : GenericItem
     {
         public Rations(ISprite sprite, Point position, Point hitboxSize)
-            : base(sprite, position, hitboxSize, new ConstantXVelocityPhysicsManager(2))
+            : base(sprite, position, hitboxSize, new ConstantXVelocityPhysicsManager(ItemUtility.ItemPhysics.FAST_SPEED))
         { }
 
         public override void Pickup()

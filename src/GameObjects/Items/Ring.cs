@@ -8,21 +8,21 @@ namespace HuntForTheOneRing.GameObjects.Items
 {
     class Ring : GenericItem
     {
-        public Ring(ISprite sprite, Point position, Point hitboxSize) : base(sprite, position, hitboxSize, new Physics.ConstantXVelocityPhysicsManager(1f))
+        public Ring(ISprite sprite, Point position, Point hitboxSize) : base(sprite, position, hitboxSize, new Physics.ConstantXVelocityPhysicsManager(ItemUtility.ItemPhysics.STANDARD_SPEED))
         {
-            PhysicsManager.SetYVelocityBounds(6f);
+            PhysicsManager.SetYVelocityBounds(ItemUtility.ItemPhysics.RING_Y_VELOCITY_LIMIT);
         }
 
         public override void Pickup()
         {
-            (new IncreasePlayerScore(1000, Game1.Instance.Players[0])).Execute();
+            (new IncreasePlayerScore(ItemUtility.ItemScoring.POWERUP_SCORE, Game1.Instance.Players[PlayerIndex.One])).Execute();
 
             IHudComponent warning = new EyeWarning(ForegroundArtFactory.Instance.CreateEyeTexture(), (0.5f * Game1.Instance.Level.Camera.ViewportSize).ToPoint());
             Game1.Instance.Level.Hud.AddComponent(warning);
             TimeHelper.Instance.DoActionAfterTime(() =>
             {
                 Game1.Instance.Level.Hud.RemoveComponent(warning);
-            }, 1f);
+            }, HeadsUpDisplay.HudHelper.EyeWarning.WARNING_LENGTH);
 
             base.Pickup();
         }

@@ -19,7 +19,7 @@ namespace HuntForTheOneRing.GameObjects.Items
 
         public override void Pickup()
         {
-            new IncreasePlayerScore(1000, Game1.Instance.Players[PlayerIndex.One]).Execute();
+            new IncreasePlayerScore(ItemUtility.ItemScoring.POWERUP_SCORE, Game1.Instance.Players[PlayerIndex.One]).Execute();
             base.Pickup();
         }
     }

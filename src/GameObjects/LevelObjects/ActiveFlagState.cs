@@ -19,7 +19,7 @@ namespace HuntForTheOneRing.GameObjects.LevelObjects
         public override void Update(GameTime gameTime)
         {
             animationTimer += (float) gameTime.ElapsedGameTime.TotalSeconds;
-            if (animationTimer > 5)
+            if (animationTimer > LevelObjectUtility.ObjectTimer.FLAG_ACTIVE_DURATION)
             {
                 LevelObject.LevelObjectState = new IdleLevelObjectState(LevelObject);
             }

@@ -16,7 +16,7 @@ namespace HuntForTheOneRing.GameObjects.LevelObjects
         public override void UnFreeze()
         {
             CanFall = true;
-            PhysicsManager.SetYVelocityBounds(1.8f);
+            PhysicsManager.SetYVelocityBounds(LevelObjectUtility.ValueLimit.FLAG_SPEED_LIMIT);
         }
 
         public override void Freeze()

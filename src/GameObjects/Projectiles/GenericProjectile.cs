@@ -6,7 +6,7 @@ namespace HuntForTheOneRing.GameObjects.Projectiles
 {
     abstract class GenericProjectile : GenericGameObject, IProjectile
     {
-        private static readonly Vector2 projectileForce = new Vector2(0, - 1250);
+        private static readonly Vector2 projectileForce = new Vector2(0, ProjectileHelper.ROCK_MOVEMENT_FORCE);
         protected GenericProjectile(ISprite sprite, Point position, Point hitboxSize, Physics.IPhysicsManager physicsManager) : base(position.ToVector2(), hitboxSize, sprite, physicsManager)
         {
         }

@@ -6,7 +6,7 @@ namespace HuntForTheOneRing.GameObjects.Projectiles
 {
     class ShatteredRockProjectile : GenericProjectile
     {
-        private float shatterTimer = 0.5f;
+        private float shatterTimer = ProjectileHelper.ROCK_SHATTER_TIME;
         public ShatteredRockProjectile(ISprite sprite, Point position, Point hitboxSize, IPhysicsManager physicsManager) : base(sprite, position, hitboxSize, physicsManager)
         {
         }

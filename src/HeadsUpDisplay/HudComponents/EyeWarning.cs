@@ -32,7 +32,7 @@ namespace HuntForTheOneRing.HeadsUpDisplay.HudComponents
         public void Update(GameTime gameTime)
         {
             this.spriteSize += (HudHelper.EyeWarning.END_SIZE - HudHelper.EyeWarning.START_SIZE) * (float)gameTime.ElapsedGameTime.TotalSeconds;
-            if((this.timeSinceSpriteUpdate += gameTime.ElapsedGameTime.TotalSeconds) > 0.25) // like we did for animation speed control
+            if((this.timeSinceSpriteUpdate += gameTime.ElapsedGameTime.TotalSeconds) > HudHelper.EyeWarning.DRAW_SPEED) // like we did for animation speed control
             {
                 this.timeSinceSpriteUpdate = 0;
                 this.sprite.UpdateTexture();

@@ -12,7 +12,7 @@ namespace HuntForTheOneRing.HeadsUpDisplay.HudComponents
         // pos is backed up by position in stringdrawinghud
         private readonly IPlayer playerHoldingScore;
         private readonly ISprite fishSprite;
-        private static readonly Point offset = new Point(0, 8); //this is to make sure the fish is positioned centered on the Y with the text
+        private static readonly Point offset = new Point(0, HudHelper.SPRITE_OFFSET); //this is to make sure the fish is positioned centered on the Y with the text
 
         public HudFishTally(SpriteFont font, Point position, IPlayer playerHoldingScore) : base(font, position)
         {
@@ -30,7 +30,7 @@ namespace HuntForTheOneRing.HeadsUpDisplay.HudComponents
         // draws the fish icon in a fixed position, then draws the number over it.
         public override void DrawRelative(Point relativePosition, SpriteBatch spriteBatch)
         {
-            fishSprite.Draw(spriteBatch, new Rectangle(relativePosition + position + offset, new Point(16)));
+            fishSprite.Draw(spriteBatch, new Rectangle(relativePosition + position + offset, new Point(HudHelper.TALLY_SPRITE_SIZE)));
             base.DrawRelative(relativePosition, spriteBatch);
         }
     }

@@ -16,7 +16,7 @@ namespace HuntForTheOneRing.HeadsUpDisplay.HudComponents
         public HudPointAward(SpriteFont font, Point position, Interfaces.IObserver<object> observer, int pointAmount)
         {
             //1 second delay before removing "pointAmount" string
-            observer.UnregisterAfterTime(this, 1);
+            observer.UnregisterAfterTime(this, HudHelper.POINT_DESPAWN_TIME);
             this.font = font;
             this.position = position;
             this.pointAmount = pointAmount;
@@ -25,19 +25,19 @@ namespace HuntForTheOneRing.HeadsUpDisplay.HudComponents
         public void Update(GameTime gameTime)
         {
             //Works with above delay so that the string will move upward before it disappears
-            position = position + new Point(0, -1);
+            position = position + new Point(0, HudHelper.POINT_RISE_AMOUNT);
         }
 
         public void DrawRelative(Point relativePosition, SpriteBatch spriteBatch)
         {
             //related the string to the camera
-            spriteBatch.DrawString(font, pointAmount.ToString(), (relativePosition + position).ToVector2(), Color.White, 0, Vector2.Zero, 0.25f, SpriteEffects.None, 0);
+            spriteBatch.DrawString(font, pointAmount.ToString(), (relativePosition + position).ToVector2(), Color.White, 0, Vector2.Zero, HudHelper.POINT_AWARD_SCALE, SpriteEffects.None, 0);
         }
 
         public void Draw(SpriteBatch spriteBatch)
         {
             //does not need to be positioned relative to the camera
-            spriteBatch.DrawString(font, pointAmount.ToString(), position.ToVector2(), Color.White, 0, Vector2.Zero, 0.25f, SpriteEffects.None, 0);
+            spriteBatch.DrawString(font, pointAmount.ToString(), position.ToVector2(), Color.White, 0, Vector2.Zero, HudHelper.POINT_AWARD_SCALE, SpriteEffects.None, 0);
         }
     }
 }

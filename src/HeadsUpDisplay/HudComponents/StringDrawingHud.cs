@@ -21,7 +21,7 @@ namespace HuntForTheOneRing.HeadsUpDisplay.HudComponents
             this.position = position;
             this.font = font;
             this.TextToDraw = string.Empty;
-            this.scale = 0.5f;
+            this.scale = HudHelper.HUD_COMP_SCALE;
         }
 
         public virtual void DrawRelative(Point relativePosition, SpriteBatch spriteBatch)

@@ -29,7 +29,7 @@ namespace HuntForTheOneRing.Levels.Modules
                     (0.5f*ParentLevel.Camera.ViewportSize).ToPoint());
                 ParentLevel.Hud.AddComponent(warning);
 
-                TimeHelper.Instance.DoActionAfterTime(() => ParentLevel.Hud.RemoveComponent(warning), 1);
+                TimeHelper.Instance.DoActionAfterTime(() => ParentLevel.Hud.RemoveComponent(warning), HeadsUpDisplay.HudHelper.EyeWarning.WARNING_LENGTH);
 
                 for (var i = 1; i <= 8; ++i)
                 {

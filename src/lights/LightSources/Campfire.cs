@@ -42,8 +42,8 @@ namespace HuntForTheOneRing.Lights.LightSources
 			screenLocation = new Rectangle(location, size);
 			this.sprite = sprite;
 			this.Position = screenLocation.Center.ToVector2();
-			this.baseRadius = new Vector2(3, 2) * size.ToVector2();
-			this.LightStrength = 1;
+			this.baseRadius = new Vector2(LightHelper.Campfire.LIGHT_WIDTH_MULTIPLIER, LightHelper.Campfire.LIGHT_HEIGHT_MULTIPLIER) * size.ToVector2();
+			this.LightStrength = LightHelper.Campfire.BASE_STRENGTH;
 
 			timeElapsed = 0;
 			timeSinceLastFlicker = 0;
@@ -57,12 +57,12 @@ namespace HuntForTheOneRing.Lights.LightSources
 			timeElapsed += gameTime.ElapsedGameTime.TotalSeconds;
 			timeSinceLastFlicker += gameTime.ElapsedGameTime.TotalSeconds;
 
-			radiusMultiplier = (float) ((0.05f) * Math.Sin(timeElapsed) + 1);
+			radiusMultiplier = (float) ((LightHelper.Campfire.LIGHT_RADIUS_VARIANCE) * Math.Sin(timeElapsed) + 1);
 
-			if (timeSinceLastFlicker > 0.2f)
+			if (timeSinceLastFlicker > LightHelper.Campfire.FLICKER_RATE)
 			{
 				sprite.UpdateTexture();
-				LightStrength = (float) (1.0 + 0.1f * random.NextDouble());
+				LightStrength = (float) (LightHelper.Campfire.BASE_STRENGTH + LightHelper.Campfire.FLICKER_AMOUNT * random.NextDouble());
 				timeSinceLastFlicker = 0.0;
 			}
 

@@ -19,7 +19,7 @@ namespace HuntForTheOneRing.GameObjects.Bosses.BossConditionState
 
         public override void GetHurt()
         {
-            new IncreasePlayerScore(2000, Game1.Instance.Players[PlayerIndex.One], false).Execute();
+            new IncreasePlayerScore(BossUtility.BossScore.GOBLINKING_SCORE, Game1.Instance.Players[PlayerIndex.One], false).Execute();
             Boss.BossConditionState = new GoblinKingHurt(Boss);
             Game1.Instance.gameState = new BossEndSequence();
         }

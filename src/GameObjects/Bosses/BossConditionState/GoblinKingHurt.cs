@@ -4,7 +4,7 @@ namespace HuntForTheOneRing.GameObjects.Bosses.BossConditionState
     {
         public GoblinKingHurt(Boss boss) : base(boss)
         {
-            for (double i = 0; i < 3; i += .5)
+            for (double i = 0; i < BossUtility.BossData.DEATH_SPIN_TIME; i += BossUtility.BossData.DEATH_SPIN_INTERVAL)
             {
                 TimeHelper.Instance.DoActionAfterTime(DyingAnimation, i);
             }

@@ -4,7 +4,7 @@ namespace HuntForTheOneRing.GameObjects.Bosses.BossConditionState
     {
         public GoblinKingSpecial(Boss boss) : base(boss)
         {
-            TimeHelper.Instance.DoActionAfterTime(Reset, 4);
+            TimeHelper.Instance.DoActionAfterTime(Reset, BossUtility.BossTimer.SPECIAL_DURATION);
         }
 
         private void Reset()

@@ -4,7 +4,7 @@ namespace HuntForTheOneRing.GameObjects.Bosses.BossConditionState
     {
         public HurtBoss(Boss boss) : base(boss, BossCondStates.Hurt)
         {
-            TimeHelper.Instance.DoActionAfterTime(Die, 4);
+            TimeHelper.Instance.DoActionAfterTime(Die, BossUtility.BossTimer.DEATH_TIMER);
         }
 
         protected virtual void Die()

@@ -38,7 +38,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum.Decorators
             get => gollum.KillStreak;
             set => gollum.KillStreak = value;
         }
-        private float timer = 6;
+        private float timer = GollumSettings.RING_TIME;
 
 
         public StarGollumDecorator(Gollum gollum) : base(gollum.Position, gollum.Hitbox.Size)

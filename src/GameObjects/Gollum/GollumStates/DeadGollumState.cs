@@ -8,7 +8,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum.GollumStates
     {
         public DeadGollumState(Gollum gollum) : base(gollum, GollumConditionStates.Dead) {
             this.Gollum.Size = new Point(0, 0);
-            gollum.PhysicsManager.SetXDrag(1000);
+            gollum.PhysicsManager.SetXDrag(GollumSettings.X_DRAG_LIMIT);
             gollum.PhysicsManager.ApplyXDrag();
             this.Gollum.PhysicsManager.SetYVelocityBounds(2.5f);
             Game1.Instance.gameState = new DeathAnimation();
@@ -29,7 +29,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum.GollumStates
 
         public override void Update(GameTime gameTime)
         {
-            this.Gollum.PhysicsManager.SetYVelocityBounds(3f);
+            this.Gollum.PhysicsManager.SetYVelocityBounds(GollumSettings.DEATH_VELOCITY);
             base.Update(gameTime);
         }
     }

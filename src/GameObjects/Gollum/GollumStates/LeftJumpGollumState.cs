@@ -5,7 +5,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum.GollumStates
 {
     class LeftJumpGollumState : MovementState
     {
-        private static readonly Vector2 jumpForce = new Vector2(0, -9.0f);
+        private static readonly Vector2 jumpForce = new Vector2(0, -GollumSettings.INITIAL_JUMP_FORCE);
         private bool jumpTriggered;
         private float beginJump;
         private int frameDelay;
@@ -31,12 +31,12 @@ namespace HuntForTheOneRing.GameObjects.Gollum.GollumStates
 
         public override void RunLeft()
         {
-            this.Gollum.PhysicsManager.ApplyForce(new Vector2(-1.0f / 3.0f, 0));
+            this.Gollum.PhysicsManager.ApplyForce(new Vector2(-GollumSettings.GOLLUM_MOVEMENT_FORCE / GollumSettings.AIR_MOVEMENT_DEC, 0));
         }
 
         public override void RunRight()
         {
-            this.Gollum.PhysicsManager.ApplyForce(new Vector2(1.0f / 3.0f, 0));
+            this.Gollum.PhysicsManager.ApplyForce(new Vector2(GollumSettings.GOLLUM_MOVEMENT_FORCE / GollumSettings.AIR_MOVEMENT_DEC, 0));
         }
 
         public override void Shoot()
@@ -64,14 +64,14 @@ namespace HuntForTheOneRing.GameObjects.Gollum.GollumStates
 
         public override void Update(GameTime gameTime)
         {
-            if (heldJump && frameDelay > 3)
+            if (heldJump && frameDelay > GollumSettings.HELD_JUMP_DELAY)
             {
                 this.Gollum.MoveUp();
                 frameDelay = 0;
             }
 
             beginJump += (float)gameTime.ElapsedGameTime.TotalSeconds;
-            if (beginJump > 0.2f)
+            if (beginJump > GollumSettings.JUMP_TRIGGER_DELAY)
             {
                 jumpTriggered = false;
                 this.Gollum.CanJump = true;

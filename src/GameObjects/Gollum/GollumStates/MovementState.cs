@@ -26,7 +26,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum.GollumStates
 
         public virtual void Halt() { }
 
-        public virtual void Bounce() => Gollum.PhysicsManager.ApplyForce(new Vector2(0, -10000));
+        public virtual void Bounce() => Gollum.PhysicsManager.ApplyForce(new Vector2(GollumSettings.BOUNCE_FORCE_X, GollumSettings.BOUNCE_FORCE_Y));
 
         public virtual bool IsRight() => true;
 

@@ -42,7 +42,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum.GollumStates
 
         public override void Bounce()
         {
-            this.Gollum.PhysicsManager.ApplyForce(new Vector2(0, -10000));
+            this.Gollum.PhysicsManager.ApplyForce(new Vector2(GollumSettings.BOUNCE_FORCE_X, GollumSettings.BOUNCE_FORCE_Y));
         }
     }
 }

@@ -16,7 +16,7 @@ namespace HuntForTheOneRing.Commands.CollisionCommands.GollumCollisionCommands.B
 
         public void Execute()
         {
-            if (!Game1.Instance.Players[0].Gollum.IsDowngrading)
+            if (!Game1.Instance.Players[PlayerIndex.One].Gollum.IsDowngrading)
             {
                 int x = boss.Hitbox.Left;
                 gollum.ForcePosition(new Vector2(x - gollum.Hitbox.Width, gollum.Hitbox.Y));

@@ -11,7 +11,7 @@ namespace HuntForTheOneRing.GameObjects.Gollum.GollumStates.ConditionStates
         protected TransitionConditionState(Gollum gollum, GollumConditionStates transitionState,
             Interfaces.IGollumConditionState endConditionState ): base(gollum, transitionState)
         {
-            transitionTime = 2.0f;
+            transitionTime = GollumSettings.TRANSITION_TIME;
             endTransitionState = endConditionState;
             storedManager = this.Gollum.PhysicsManager;
             this.Gollum.PhysicsManager.ApplyXDrag();
